@@ -1,0 +1,2 @@
+// Stand-in for DOTween: named only in `using` lines, so empty.
+namespace DG.Tweening { }
