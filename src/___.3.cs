@@ -4,7 +4,7 @@ using UnityEngine;
 /// Hit zone bound to a character; only zones whose 墙体类型 is "反弹" strike, and the GameObject destroys
 /// itself after 持续时间 seconds.
 /// </summary>
-public class 检测框 : MonoBehaviour
+public class 墙体框 : MonoBehaviour
 {
     [Header("碰撞检测")]
     public string 墙体类型;

@@ -183,7 +183,7 @@ public partial class 战斗通用事件 : MonoBehaviour
             // other case spawns a single fighter, and the enemy side is always spawned.
             if (全局管理脚本.Instance.玩法模式 == "测试模式" && 全局管理脚本.Instance.玩法模式细分 == "无尽小队")
             {
-                角色生成in无尽小队();
+                角色生成小队();
             }
             else
             {

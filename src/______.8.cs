@@ -524,7 +524,7 @@ public partial class 战斗通用事件:MonoBehaviour
         墙体脚本.初始化(说明, 绑定角色, 墙体类型, 墙体归属,
          对空范围, 持续时间);
     }
-    public void 屏幕抖动(string 抖动类型, int 抖动参数)
+    public void 屏幕抖动(string 抖动类型 = "单次", int 抖动参数 = 1)
     {
         // A new shake is ignored while one is already running or when shaking is switched off in
         // the settings.

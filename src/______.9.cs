@@ -384,7 +384,7 @@ public partial class 战斗通用事件 : MonoBehaviour   //储存项目各处�
 
             全局管理脚本.Instance.己方角色实例 = 脚本;
 
-            显示UI脚本.Instance.UI绑定(脚本);
+            显示UI脚本.Instance.UI绑定(脚本, 归属);
             if (全局管理脚本.Instance.玩法模式 == "测试模式"|| 全局管理脚本.Instance.玩法模式 == "演练模式")
             {
                 if (全局管理脚本.Instance.是否设置强者)//如果是测试模式并且设置了强者
@@ -417,7 +417,7 @@ public partial class 战斗通用事件 : MonoBehaviour   //储存项目各处�
             脚本.角色控制方 = 归属;
             全局管理脚本.Instance.敌方角色实例 = 脚本;
 
-            显示UI脚本.Instance.UI绑定(脚本);
+            显示UI脚本.Instance.UI绑定(脚本, 归属);
             if (全局管理脚本.Instance.玩法模式 == "测试模式" && 全局管理脚本.Instance.是否设置强者)//如果是测试模式并且设置了强者
             {
                 脚本.强化形态 = "强者";

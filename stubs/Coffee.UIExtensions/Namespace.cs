@@ -1,2 +1,2 @@
-// Stand-in for Coffee's UI extensions (UIParticle): named only in a `using` line, so empty.
-namespace Coffee.UIExtensions { }
+// Stand-in for Coffee's UI extensions (UIParticle): named only in a `using` line, so it holds only an internal marker.
+namespace Coffee.UIExtensions { internal static class StandIn { } }

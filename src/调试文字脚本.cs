@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class 调试文字脚本 : MonoBehaviour
+{
+    public void 初始化(Character 绑定角色) { }
+}
