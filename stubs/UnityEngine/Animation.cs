@@ -76,6 +76,9 @@ namespace UnityEngine
             firedUpTo = -1e-4f;
         }
 
+        /// <summary>A deactivated animator starts again from its default state, as in the engine.</summary>
+        internal void Rewind() { current = null; currentState = null; clipTime = 0; }
+
         /// <summary>Plays a state; without a time, a state that is already playing goes on where it is.</summary>
         public void Play(string stateName) => Play(stateName, -1, float.NegativeInfinity);
         public void Play(string stateName, int layer) => Play(stateName, layer, float.NegativeInfinity);

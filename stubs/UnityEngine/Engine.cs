@@ -130,10 +130,14 @@ namespace UnityEngine
             {
                 if (o != g && !o.isActive) return;
                 foreach (var c in o.components.ToList())
+                {
                     if (c is MonoBehaviour mb && !mb.destroyed)
                     {
                         if (nowActive) Activate(mb); else Deactivate(mb, true);
                     }
+                    else if (!nowActive && c is Animator a) a.Rewind();
+                    else if (!nowActive && c is AudioSource s) s.Stop();
+                }
                 foreach (var child in o.transform.children.ToList()) Walk(child.gameObject);
             }
             Walk(g);
