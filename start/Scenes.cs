@@ -9,6 +9,7 @@ namespace Start
         public static void Register()
         {
             Host.RegisterScene("主界面", MainMenu);
+            Host.RegisterScene("通用战斗场景", BattleScene.Build);
         }
 
         /// <summary>The main menu: the objects that persist across scenes.</summary>
