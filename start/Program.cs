@@ -25,7 +25,7 @@ namespace Start
             Host.LoadScene(scene);
             Host.Frame();
             var screen = new Screen(Console.Out);
-            screen.Print();
+            Show(screen);
 
             string line;
             while ((line = Console.ReadLine()) != null)
@@ -39,9 +39,15 @@ namespace Start
                     Console.WriteLine("  ? " + e.Message);
                 }
             }
-            screen.Print();
+            Show(screen);
             Console.WriteLine(File.Exists(Host.PlayerPrefsPath) ? "save written to " + Host.PlayerPrefsPath : "no save written");
             return 0;
+        }
+
+        static void Show(Screen screen)
+        {
+            screen.Print();
+            foreach (var line in MenuScreen.Describe()) Console.WriteLine("  " + line);
         }
 
         static float Num(string s) => float.Parse(s, CultureInfo.InvariantCulture);
@@ -66,18 +72,18 @@ namespace Start
                     break;
                 case "drag":
                     var target = Host.Find(a[1]) ?? throw new ArgumentException("no object named " + a[1]);
-                    Host.Drag(target, new Vector2(Num(a[2]), Num(a[3])), a.Length > 4 ? Num(a[4]) : Host.FrameTime);
+                    Host.Drag(target, new Vector2(Num(a[2]), Num(a[3])), a.Length > 4 ? Num(a[4]) : Host.FrameTime, () => Show(screen));
                     Host.Frame();
                     break;
                 case "load":
-                    UnityEngine.SceneManagement.SceneManager.LoadScene(a[1]);
+                    Host.LoadScene(a[1]);
                     Host.Frame();
                     break;
                 case "set":
                     Console.WriteLine("  " + Settings.Set(a[1], string.Join(' ', a.Skip(2))));
                     break;
                 case "show":
-                    screen.Print();
+                    Show(screen);
                     break;
                 default:
                     throw new ArgumentException("unknown action " + a[0] + " (wait, key, click, drag, load, set, show)");
@@ -90,7 +96,7 @@ namespace Start
             for (float t = 0; t < seconds; t += Host.FrameTime)
             {
                 Host.Frame();
-                if (t + Host.FrameTime >= next) { screen.Print(); next += every; }
+                if (t + Host.FrameTime >= next) { Show(screen); next += every; }
             }
         }
     }

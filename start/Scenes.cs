@@ -8,14 +8,11 @@ namespace Start
         /// <summary>Registers every scene's builder with the host.</summary>
         public static void Register()
         {
-            Host.RegisterScene("主界面", MainMenu);
+            Host.RegisterScene("主界面", MenuScenes.MainMenu);
+            Host.RegisterScene("选人界面", MenuScenes.SelectScreen);
+            Host.RegisterScene("按键设置", MenuScenes.KeyEditor);
+            Host.RegisterScene("战斗加载场景", MenuScenes.Loading);
             Host.RegisterScene("通用战斗场景", BattleScene.Build);
-        }
-
-        /// <summary>The main menu: the objects that persist across scenes.</summary>
-        static void MainMenu()
-        {
-            new GameObject("SaveManager").AddComponent<SaveManager>();
         }
     }
 }

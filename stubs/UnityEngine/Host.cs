@@ -127,8 +127,9 @@ namespace UnityEngine
         }
         public static bool Click(string objectName) => Click(FindAll(objectName).FirstOrDefault(g => g.activeInHierarchy));
 
-        /// <summary>A pointer pressed on the object, moved by offset from its centre, held, then lifted.</summary>
-        public static void Drag(GameObject target, Vector2 offset, float holdSeconds = 0f)
+        /// <summary>A pointer pressed on the object, moved by offset from its centre, held, then lifted;
+        /// whileHeld runs at the end of the hold, before the pointer is lifted.</summary>
+        public static void Drag(GameObject target, Vector2 offset, float holdSeconds = 0f, Action whileHeld = null)
         {
             Vector2 start = target.transform.position;
             var e = new PointerEventData { position = start, pressPosition = start };
@@ -138,6 +139,7 @@ namespace UnityEngine
             e = new PointerEventData { position = start + offset, pressPosition = start, delta = offset };
             foreach (var h in target.GetComponents<IDragHandler>()) h.OnDrag(e);
             Run(Math.Max(holdSeconds, FrameTime));
+            whileHeld?.Invoke();
             foreach (var h in target.GetComponents<IPointerUpHandler>()) h.OnPointerUp(e);
             foreach (var h in target.GetComponents<IEndDragHandler>()) h.OnEndDrag(e);
         }

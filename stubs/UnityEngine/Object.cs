@@ -146,7 +146,18 @@ namespace UnityEngine
         public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
         public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        /// <summary>The object itself is always searched, active or not; its children only when active, unless includeInactive.</summary>
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            var own = GetComponent<T>();
+            if (own != null) return own;
+            foreach (var child in transform.children.ToList())
+            {
+                var found = child.gameObject.GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+                if (found != null) return found;
+            }
+            return default;
+        }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var found = new List<T>();

@@ -58,6 +58,10 @@ namespace UnityEngine
             {
                 var p = base.CreateProperty(member, ms);
                 p.Readable = p.Writable = true;
+                // The engine never writes null for an array or a list: it writes it empty.
+                var t = p.PropertyType;
+                if (t.IsArray || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)))
+                    p.ValueProvider = new EmptyForNull(p.ValueProvider, t);
                 return p;
             }
             protected override JsonObjectContract CreateObjectContract(Type t)
@@ -70,6 +74,13 @@ namespace UnityEngine
                 return c;
             }
         }
+        sealed class EmptyForNull : IValueProvider
+        {
+            readonly IValueProvider inner; readonly Type type;
+            public EmptyForNull(IValueProvider inner, Type type) { this.inner = inner; this.type = type; }
+            public object GetValue(object target) => inner.GetValue(target) ?? (type.IsArray ? Array.CreateInstance(type.GetElementType(), 0) : Activator.CreateInstance(type));
+            public void SetValue(object target, object value) => inner.SetValue(target, value);
+        }
         static readonly JsonSerializerSettings settings = new JsonSerializerSettings
         {
             ContractResolver = new FieldsOnly(),
@@ -80,5 +91,6 @@ namespace UnityEngine
         public static string ToJson(object obj) => ToJson(obj, false);
         public static string ToJson(object obj, bool prettyPrint) => obj == null ? "" : JsonConvert.SerializeObject(obj, prettyPrint ? Formatting.Indented : Formatting.None, settings);
         public static T FromJson<T>(string json) => JsonConvert.DeserializeObject<T>(json, settings);
+        public static void FromJsonOverwrite(string json, object objectToOverwrite) => JsonConvert.PopulateObject(json, objectToOverwrite, settings);
     }
 }
