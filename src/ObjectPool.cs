@@ -56,6 +56,8 @@ public class ObjectPool
             对象池.Add(prefab, new Queue<GameObject>());
         }
         obj.SetActive(false);
+        //脱离跟随的角色或相机，免得下次取出还挂在旧父物体下
+        obj.transform.SetParent(null);
         对象池[prefab].Enqueue(obj);
     }
 

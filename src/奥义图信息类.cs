@@ -1,6 +1,8 @@
-using System.Collections.Generic;
+using System;
 using UnityEngine;
 
+/// <summary>奥义击杀时显示的图、文字和音频；敌方名称对上被击杀者时作为彩蛋图</summary>
+[Serializable]
 public class 奥义图信息类
 {
     public string 奥义击杀文字;

@@ -5,9 +5,11 @@ namespace Start
 {
     public static class Scenes
     {
-        /// <summary>Registers every scene's builder with the host.</summary>
+        /// <summary>Registers every scene's builder and the Resources folder's prefabs with the host.</summary>
         public static void Register()
         {
+            BattleScene.RegisterMaps();
+            EffectPrefabs.Register();
             Host.RegisterScene("主界面", MenuScenes.MainMenu);
             Host.RegisterScene("选人界面", MenuScenes.SelectScreen);
             Host.RegisterScene("按键设置", MenuScenes.KeyEditor);

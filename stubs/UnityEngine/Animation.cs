@@ -33,6 +33,36 @@ namespace UnityEngine
         public bool isLooping => loop;
         public AnimationEvent[] events => eventList.ToArray();
         public void AddEvent(AnimationEvent e) { eventList.Add(e); eventList.Sort((a, b) => a.time.CompareTo(b.time)); }
+
+        internal readonly List<(Type type, string property, AnimationCurve curve)> curves = new List<(Type, string, AnimationCurve)>();
+        /// <summary>Animates a field of a script on the Animator's own object (relativePath "").</summary>
+        public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) => curves.Add((type, propertyName, curve));
+    }
+
+    public struct Keyframe
+    {
+        public float time, value;
+        public Keyframe(float time, float value) { this.time = time; this.value = value; }
+    }
+
+    public class AnimationCurve
+    {
+        readonly Keyframe[] keys;
+        public AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
+        public Keyframe[] keysArray => keys;
+        /// <summary>Linear between keys, held before the first and after the last.</summary>
+        public float Evaluate(float time)
+        {
+            if (keys.Length == 0) return 0;
+            if (time <= keys[0].time) return keys[0].value;
+            for (int i = 1; i < keys.Length; i++)
+                if (time <= keys[i].time)
+                {
+                    var a = keys[i - 1]; var b = keys[i];
+                    return b.time == a.time ? b.value : a.value + (b.value - a.value) * (time - a.time) / (b.time - a.time);
+                }
+            return keys[keys.Length - 1].value;
+        }
     }
 
     public struct AnimatorClipInfo
@@ -123,10 +153,22 @@ namespace UnityEngine
                     if (serial != playCount || destroyed || !gameObject.activeInHierarchy) return;
                 }
                 firedUpTo = end;
-                if (to < current.length || current.length <= 0) { clipTime = to; return; }
-                if (!current.loop) { clipTime = current.length; return; }
+                if (to < current.length || current.length <= 0) { clipTime = to; WriteCurves(); return; }
+                if (!current.loop) { clipTime = current.length; WriteCurves(); return; }
                 to -= current.length;
                 clipTime = 0; firedUpTo = -1e-4f;
+            }
+        }
+
+        void WriteCurves()
+        {
+            foreach (var (type, property, curve) in current.curves)
+            {
+                var target = gameObject.GetComponent(type);
+                var f = target?.GetType().GetField(property, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                if (f == null) continue;
+                float v = curve.Evaluate(clipTime);
+                f.SetValue(target, f.FieldType == typeof(bool) ? v != 0 : f.FieldType == typeof(int) ? (object)(int)Math.Round(v) : v);
             }
         }
 

@@ -397,7 +397,9 @@ namespace UnityEngine
                     bool engineField = t.Assembly == engineAssembly;
                     if (!engineField && !(f.IsPublic || f.IsDefined(typeof(SerializeField))) ) continue;
                     if (!engineField && !Serializable(f.FieldType)) continue;
-                    f.SetValue(dst, CopyValue(f.GetValue(src), map));
+                    var value = CopyValue(f.GetValue(src), map);
+                    if (value == null && !engineField) value = EmptyValue(f.FieldType);
+                    f.SetValue(dst, value);
                 }
         }
 
@@ -409,6 +411,15 @@ namespace UnityEngine
             if (t.IsGenericType) return t.GetGenericTypeDefinition() == typeof(List<>) && Serializable(t.GetGenericArguments()[0]);
             if (t.Assembly == engineAssembly) return true;
             return t.IsSerializable && !(t.Namespace ?? "").StartsWith("System");
+        }
+
+        /// <summary>The engine's serializer never leaves a string, list or array field null.</summary>
+        static object EmptyValue(Type t)
+        {
+            if (t == typeof(string)) return "";
+            if (t.IsArray) return Array.CreateInstance(t.GetElementType(), 0);
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(t);
+            return null;
         }
 
         static object CopyValue(object v, Dictionary<Object, Object> map)

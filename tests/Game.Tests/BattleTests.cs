@@ -1,0 +1,189 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class BattleTests
+    {
+        // from the main menu through the select screen: each side picks its fighter, the 查克拉 scroll and the 熊猫 summon
+        static 全局管理脚本 Battle(string 模式, string 细分, int 己方, int 敌方)
+        {
+            World.New();
+            Host.LoadScene("主界面");
+            Host.Frame();
+            foreach (var (field, value) in new[] { ("玩法模式", 模式), ("玩法模式细分", 细分), ("是否有2p选人", "1"), ("是否屏幕抖动", "1") })
+                Start.Settings.Set(field, value);
+            Host.LoadScene("选人界面");
+            Host.Frame();
+            foreach (var (page, fighter) in new[] { ("己方页", 己方), ("敌方页", 敌方) })
+            {
+                Host.Click(page);
+                Host.Click("角色页");
+                Host.Click(fighter.ToString());
+                Host.Click("秘卷页");
+                Host.Click("0");
+                Host.Click("通灵页");
+                Host.Click("0");
+            }
+            Host.Click("确认");
+            Assert.True(Host.RunUntil(() => Host.ActiveScene == "通用战斗场景", 6f));
+            Host.Run(1f);
+            return 全局管理脚本.Instance;
+        }
+
+        static 战斗通用事件 事件 => 战斗通用事件.Instance;
+
+        [Fact]
+        public void TheTestModeBattleSpawnsBothFightersBoundToTheHudAndTheCamera()
+        {
+            var 全局 = Battle("测试模式", "人机单人", 0, 1);
+            var (己方, 敌方) = (全局.己方角色实例, 全局.敌方角色实例);
+            Assert.IsType<九鸣>(己方);
+            Assert.IsType<八神庵>(敌方);
+            Assert.True(事件.是否战斗状态);
+            Assert.Same(己方, 显示UI脚本.Instance.己方角色);
+            Assert.Same(敌方, 显示UI脚本.Instance.敌方角色);
+            Assert.Same(敌方.角色头像, 显示UI脚本.Instance.敌方角色头像.sprite);
+            Assert.Same(己方.底座位置.gameObject, Camera.main.GetComponent<镜头跟随脚本>().跟随目标);
+            Assert.Equal("无", 己方.攻击状态);
+
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.J);
+            Assert.True(Host.RunUntil(() => 敌方.当前血量 < 敌方.总血量, 0.5f));
+            Host.Frame();
+            Assert.Equal((float)敌方.当前血量 / 敌方.总血量, 显示UI脚本.Instance.敌方角色血条.fillAmount, 3);
+            Assert.Empty(Host.Errors);
+        }
+
+        [Fact]
+        public void AFighterWhoseHpReachesZeroDiesAndTheBattleEndsOnTheEndPanel()
+        {
+            var 全局 = Battle("测试模式", "人机单人", 0, 1);
+            var 敌方 = 全局.敌方角色实例;
+            敌方.当前血量 = 100;
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.J);
+            Assert.True(Host.RunUntil(() => 敌方.受击状态 == "死亡", 0.5f));
+            Assert.Equal("胜利", 事件.战斗结果);
+            Assert.False(事件.是否战斗状态);
+            Assert.Equal("胜利", 全局.己方角色实例.攻击状态);
+
+            var 结束面板 = 战斗UI管理脚本.Instance.战斗结束面板;
+            Assert.True(Host.RunUntil(() => 结束面板.activeSelf, 3f));
+            Assert.Equal("金币+0", 战斗UI管理脚本.Instance.奖励结算文本.text);
+            Assert.False(Host.Find("再战按钮").activeSelf);
+            Assert.True(Host.Click("结束退出按钮"));
+            Host.Frame();
+            Assert.Equal("主界面", Host.ActiveScene);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AnUltimateKillShowsTheCutInFirstUnlessItIsSwitchedOff(bool 关闭奥义图)
+        {
+            var 全局 = Battle("测试模式", "人机单人", 1, 0);
+            Start.Settings.Set("是否关闭奥义图", 关闭奥义图 ? "1" : "0");
+            var 敌方 = 全局.敌方角色实例;
+            Host.Press(KeyCode.K);
+            Host.Run(0.6f);
+            Host.Press(KeyCode.N);
+            Host.Press(KeyCode.K);
+            Host.Run(0.6f);
+            敌方.当前血量 = 100;
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.O);
+            Assert.True(Host.RunUntil(() => 敌方.受击状态 == "死亡", 2f));
+            Host.Frame();
+
+            Assert.Equal("胜利", 事件.战斗结果);
+            Assert.Equal(!关闭奥义图, 事件.是否正在奥义图);
+            Assert.Equal(!关闭奥义图, 事件.奥义图.activeSelf);
+            // the cut-in ends the battle when it is over; without it the battle ends at once
+            Assert.Equal(!关闭奥义图, 事件.是否战斗状态);
+        }
+
+        [Fact]
+        public void WhenTheDuelCountdownRunsOutTheSideWithMoreHpWins()
+        {
+            var 全局 = Battle("忍术对战", "玩家单人", 0, 1);
+            var 敌方 = 全局.敌方角色实例;
+            Assert.Equal("98", 事件.战斗倒计时文本.text);
+            Host.Press(KeyCode.D, 1.6f);
+            Host.Press(KeyCode.J);
+            Assert.True(Host.RunUntil(() => 敌方.当前血量 < 敌方.总血量, 0.5f));
+
+            Assert.True(Host.RunUntil(() => !事件.是否战斗状态, 100f));
+            Assert.Equal(0f, 事件.战斗倒计时);
+            Assert.Equal("胜利", 事件.战斗结果);
+            Assert.True(Host.RunUntil(() => 战斗UI管理脚本.Instance.战斗结束面板.activeSelf, 3f));
+            Assert.True(Host.Find("再战按钮").activeSelf);
+        }
+
+        [Fact]
+        public void MovesShakeZoomAndCloseUpTheCameraAndRestoreIt()
+        {
+            var 全局 = Battle("测试模式", "人机单人", 1, 0);
+            var (八神, 九鸣) = (全局.己方角色实例, 全局.敌方角色实例);
+            var 镜头 = Camera.main;
+            var 跟随 = 镜头.GetComponent<镜头跟随脚本>();
+            var sizes = new List<float>();
+            bool Watch(System.Func<bool> until) { sizes.Clear(); return Host.RunUntil(() => { sizes.Add(镜头.orthographicSize); return until(); }, 3f); }
+
+            // a punch that lands shakes the camera once
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.U);
+            Assert.True(Watch(() => 八神.攻击状态 == "无"));
+            System.Console.WriteLine("SIZES " + string.Join(" ", sizes.Select(x => x.ToString("F2"))));
+            Assert.Contains(8f * 0.96f, sizes);
+            Assert.Equal(8f, 镜头.orthographicSize);
+
+            // two 查克拉 scrolls (+2 each) give the points of the ultimate
+            Host.Press(KeyCode.K);
+            Host.Run(0.6f);
+            Host.Press(KeyCode.N);
+            Host.Press(KeyCode.K);
+            Assert.True(八神.当前奥义点数 >= 4);
+            Host.Run(0.6f);
+
+            // the ultimate closes in and zooms; its grab follow-up closes in for 6 s, and its last frame restores the camera
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.O);
+            Assert.Equal("奥义", 八神.当前动画名);
+            Assert.True(跟随.镜头特写时间 > 0);
+            Assert.True(Watch(() => 九鸣.受击状态 == "抓取"));
+            Assert.True(sizes.Min() < 8f);
+            Assert.True(Watch(() => 八神.攻击状态 == "无"));
+            Assert.Contains(sizes, s => s < 6f);
+            Assert.True(Host.RunUntil(() => 镜头.orthographicSize == 8f && 跟随.镜头特写时间 <= 0, 0.5f));
+            Assert.True(九鸣.当前血量 < 九鸣.总血量);
+        }
+
+        [Fact]
+        public void TimeStopFreezesEveryoneElseAndSlowMotionSlowsTimeBothRestored()
+        {
+            var 全局 = Battle("测试模式", "人机单人", 1, 0);
+            var (八神, 九鸣) = (全局.己方角色实例, 全局.敌方角色实例);
+            Assert.True(Host.RunUntil(() => 八神.当前能量 >= 30, 10f));
+
+            // 爆气 stops time for 0.3 s: the foe is frozen, 八神 is not
+            Host.Press(KeyCode.J);
+            Assert.True(Host.RunUntil(() => 事件.战斗时停, 0.2f));
+            Assert.True(九鸣.是否时停);
+            Assert.Equal(0f, 九鸣.角色动画.speed);
+            Assert.False(八神.是否时停);
+            Assert.True(Host.RunUntil(() => !事件.战斗时停 && !九鸣.是否时停, 0.5f));
+            Assert.Equal(1f, 九鸣.角色动画.speed);
+
+            // from 爆气 the kick skill slows time to 0.8 for 0.2 s
+            Assert.True(Host.RunUntil(() => 八神.攻击状态 == "无", 1f));
+            Host.Press(KeyCode.I);
+            Assert.Equal("腿技能", 八神.攻击状态);
+            Assert.Equal(0.8f, Time.timeScale);
+            Assert.True(Host.RunUntil(() => Time.timeScale == 1f && !事件.时间缓速, 0.5f));
+        }
+    }
+}
