@@ -49,7 +49,6 @@ namespace UnityEngine
     {
         readonly Keyframe[] keys;
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
-        public Keyframe[] keysArray => keys;
         /// <summary>Linear between keys, held before the first and after the last.</summary>
         public float Evaluate(float time)
         {
