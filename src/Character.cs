@@ -251,7 +251,7 @@ public class Character : MonoBehaviour
             if (移速加成[i].y <= 0) 移速加成.RemoveAt(i);
         }
 
-        //秘卷充能：计时向上累积，满一次加一点
+        //秘卷充能：计时向上累积，满一次加一点；没有充能点时，秘卷冷却就是到下一点的时间
         if (开启秘卷充能 && 当前秘卷充能点 < 总秘卷充能点)
         {
             秘卷充能计时 += 时间;
@@ -260,6 +260,7 @@ public class Character : MonoBehaviour
                 秘卷充能计时 = 0;
                 当前秘卷充能点++;
             }
+            if (当前秘卷充能点 <= 0) 秘卷冷却计时 = Mathf.Max(秘卷冷却计时, 秘卷充能总时间 - 秘卷充能计时);
         }
 
         //受击状态计时
@@ -430,6 +431,11 @@ public class Character : MonoBehaviour
             受击状态 = "躺地";
             躺地计时 = 1f;
             播放动画("躺地");
+        }
+        else if (已死亡)
+        {
+            //空中被打死的落地才倒下
+            播放动画("死亡");
         }
     }
 
@@ -1104,10 +1110,8 @@ public class Character : MonoBehaviour
         }
     }
 
-    //充能秘卷没有冷却，靠充能点限制
     public virtual void 使用秘卷()
     {
-        if (开启秘卷充能 && 当前秘卷充能点 <= 0) return;
         if (受击状态 == "无")
         {
             if ((攻击状态 == "无" || 秘卷通灵可接) && 秘卷冷却计时 <= 0 && !是否时停)

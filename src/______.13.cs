@@ -799,8 +799,8 @@ public class  秘卷通灵功能 : MonoBehaviour
             登场角色.角色透明(0.5f);
             Camera.main.GetComponent<镜头跟随脚本>().镜头绑定(登场角色.底座位置.gameObject);
             全局管理脚本.Instance.己方角色实例 = 登场角色;
-            显示UI脚本.Instance.UI绑定(登场角色, ""); 
-            显示UI脚本.Instance.子技能关闭(登场角色, "", 3);
+            显示UI脚本.Instance.UI绑定(登场角色, "己方"); 
+            显示UI脚本.Instance.子技能关闭(登场角色, "己方", 3);
             登场角色.通灵冷却计时 = 脱战角色.通灵冷却计时;
             登场角色.技能冷却("切人1" , 30f);
             登场角色.当前血量 = 脱战角色.当前血量;
@@ -845,8 +845,8 @@ public class  秘卷通灵功能 : MonoBehaviour
             Camera.main.GetComponent<镜头跟随脚本>().镜头绑定(登场角色.底座位置.gameObject);
 
             全局管理脚本.Instance.己方角色实例 = 登场角色;
-            显示UI脚本.Instance.UI绑定(登场角色, ""); 
-            显示UI脚本.Instance.子技能关闭(登场角色, "", 3);
+            显示UI脚本.Instance.UI绑定(登场角色, "己方"); 
+            显示UI脚本.Instance.子技能关闭(登场角色, "己方", 3);
             登场角色.通灵冷却计时 = 脱战角色.通灵冷却计时;
             登场角色.技能冷却("切人1" , 30f);
             登场角色.技能冷却("替身", 15f);
@@ -895,8 +895,8 @@ public class  秘卷通灵功能 : MonoBehaviour
             Camera.main.GetComponent<镜头跟随脚本>().镜头绑定(登场角色.底座位置.gameObject);
 
             全局管理脚本.Instance.己方角色实例 = 登场角色;
-            显示UI脚本.Instance.UI绑定(登场角色, ""); 
-            显示UI脚本.Instance.子技能关闭(登场角色, "", 3);
+            显示UI脚本.Instance.UI绑定(登场角色, "己方"); 
+            显示UI脚本.Instance.子技能关闭(登场角色, "己方", 3);
             登场角色.秘卷冷却计时 = 脱战角色.秘卷冷却计时;
             登场角色.技能冷却("切人2" , 30f);
             登场角色.当前血量 = 脱战角色.当前血量;
@@ -938,8 +938,8 @@ public class  秘卷通灵功能 : MonoBehaviour
             Camera.main.GetComponent<镜头跟随脚本>().镜头绑定(登场角色.底座位置.gameObject);
 
             全局管理脚本.Instance.己方角色实例 = 登场角色;
-            显示UI脚本.Instance.UI绑定(登场角色, ""); 
-            显示UI脚本.Instance.子技能关闭(登场角色, "", 3);
+            显示UI脚本.Instance.UI绑定(登场角色, "己方"); 
+            显示UI脚本.Instance.子技能关闭(登场角色, "己方", 3);
             登场角色.秘卷冷却计时 = 脱战角色.秘卷冷却计时;
             登场角色.技能冷却("切人2" , 30f);
             登场角色.技能冷却("替身", 15f);

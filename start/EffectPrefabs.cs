@@ -84,7 +84,7 @@ namespace Start
             ("鲨鱼", new[] { "鲨鱼" }), ("鹰", new[] { "鹰" }), ("黑山羊", new[] { "黑山羊", "黑山羊强化", "黑山羊新春" }), ("黑绝", new[] { "黑绝" }),
         };
 
-        /// <summary>The scroll effects spawned with 生成攻击特效: their own scripts are not in src, so they carry the bare 攻击特效脚本.</summary>
+        /// <summary>The scroll effects spawned with 生成攻击特效: their own scripts are not in src, so most carry the bare 攻击特效脚本 (秘卷预制体).</summary>
         static readonly (string 名称, string[] 动画)[] 秘卷 =
         {
             ("传送门", new[] { "传送门" }), ("傀儡术", new[] { "傀儡术", "影分身" }), ("八连臭火", new[] { "八连臭火" }), ("反", new[] { "反" }),
@@ -107,7 +107,7 @@ namespace Start
             Host.RegisterAsset("通灵印", 纯特效("通灵印", 1f, "通灵印"));
             Host.RegisterAsset("时空间特效", 纯特效("时空间特效", 1f, "时空间特效放大", "时空间特效缩小"));
             foreach (var (名称, 动画) in 通灵)
-                Host.RegisterAsset(名称, 攻击特效<通灵特效脚本>(名称, 1, 动画.Select(a => B长片段(a, 0, 30, 0, 1)).ToArray()));
+                Host.RegisterAsset(名称, 通灵预制体(名称, 动画));
             // 皮卡丘 stays by its owner: its attacks go back to the looping "待机"
             Host.RegisterAsset("皮卡丘", 攻击特效<皮卡丘脚本>("皮卡丘", 2, new[]
             {
@@ -116,8 +116,59 @@ namespace Start
                 Host.Clip("皮卡丘放电", 1f, false, (4 / 60f, "B动画事件", 0), (30 / 60f, "B动画事件", 1)),
             }));
             foreach (var (名称, 动画) in 秘卷)
-                Host.RegisterAsset(名称, 攻击特效<攻击特效脚本>(名称, 0, 动画.Select(a => Host.Clip(a, 1f, false, (1f, "对象池销毁", 0))).ToArray()));
+                Host.RegisterAsset(名称, 秘卷预制体(名称, 动画));
         }
+
+        /// <summary>A summon: 通灵特效脚本 with B动画事件(0), (1), then 对象池销毁. 蛞蝓's acid poisons (中毒2); 夜神月 carries the
+        /// death note (死亡笔记攻击脚本: its clip writes the name, then 死亡笔记生效强化); 新春木龙 drops red packets.</summary>
+        static GameObject 通灵预制体(string 名称, string[] 动画)
+        {
+            switch (名称)
+            {
+                case "蛞蝓":
+                    return 攻击特效<通灵特效脚本>(名称, 1, 动画.Select(a => B长片段(a, 0, 30, 0, 1)).ToArray(),
+                        s => { s.负面效果类型 = "中毒2"; s.负面效果时长 = 5.5f; s.负面效果比例 = 0.005f; });
+                case "夜神月":
+                    return 攻击特效<通灵特效脚本>(名称, 1, new[] { Host.Clip(名称, 1.2f, false, (4 / 60f, "B动画事件", 0), (0.3f, "播放音效", 0),
+                        (0.8f, "死亡笔记生效强化", 0), (1.2f, "对象池销毁", 0)) }, s => 死亡笔记(s));
+                case "新春木龙":
+                    return 攻击特效<通灵特效脚本>(名称, 1, 动画.Select(a => B长片段(a, 0, 30, 0, 1)).ToArray(),
+                        s => s.通用特效预制体 = new[] { 红包() });
+            }
+            return 攻击特效<通灵特效脚本>(名称, 1, 动画.Select(a => B长片段(a, 0, 30, 0, 1)).ToArray());
+        }
+
+        /// <summary>A scroll effect. Most only show (the bare 攻击特效脚本, 1 s, then 对象池销毁). 毒池 (4 s) and 火炎阵 (2 s) check for
+        /// foes every 0.4-0.5 s and poison / burn them (秘卷特效脚本); 死亡笔记 writes the nearest foe's name, then 死亡笔记生效.</summary>
+        static GameObject 秘卷预制体(string 名称, string[] 动画)
+        {
+            switch (名称)
+            {
+                case "毒池":
+                    return 攻击特效<秘卷特效脚本>(名称, 1, new[] { B长片段(名称, 240, 30, 0, 0, 0, 0, 0, 0, 0, 0) },
+                        s => { s.负面效果类型 = "中毒"; s.负面效果时长 = 7f; s.负面效果比例 = 0.01f; s.检测范围 = new Vector2(7f, 2.5f); });
+                case "火炎阵":
+                    return 攻击特效<秘卷特效脚本>(名称, 1, new[] { B长片段(名称, 120, 24, 0, 0, 0, 0, 0) },
+                        s => { s.负面效果类型 = "灼烧"; s.负面效果时长 = 5f; s.负面效果比例 = 0.01f; s.检测范围 = new Vector2(8f, 3f); });
+                case "死亡笔记":
+                    return 攻击特效<秘卷特效脚本>(名称, 1, new[] { Host.Clip(名称, 1.2f, false, (4 / 60f, "B动画事件", 0), (0.3f, "播放音效", 0),
+                        (0.8f, "死亡笔记生效", 0), (1.2f, "对象池销毁", 0)) }, s => 死亡笔记(s));
+            }
+            return 攻击特效<攻击特效脚本>(名称, 0, 动画.Select(a => Host.Clip(a, 1f, false, (1f, "对象池销毁", 0))).ToArray());
+        }
+
+        static void 死亡笔记(攻击特效脚本 脚本) => 脚本.gameObject.AddComponent<死亡笔记攻击脚本>().音效 = Host.Sound("死亡笔记音效", 0.5f);
+
+        /// <summary>新春木龙's red packet (新春木龙红包脚本 with a trigger box to be picked up): its clips (10 frames a second) fall
+        /// (B动画事件(1): not yet), land (B动画事件(0): kept in the map, can be picked up), lie until frame 53, the pick-up stage the
+        /// script jumps to, then go back to the pool.</summary>
+        static GameObject 红包() =>
+            攻击特效<新春木龙红包脚本>("红包", 2, new[] { "红包1", "红包2" }.Select(a =>
+            {
+                var 片段 = Host.Clip(a, 6f, false, (0.05f, "B动画事件", 1), (0.5f, "B动画事件", 0), (6f, "对象池销毁", 0));
+                片段.frameRate = 10;
+                return 片段;
+            }).ToArray(), s => { var 碰撞 = s.gameObject.AddComponent<BoxCollider2D>(); 碰撞.isTrigger = true; 碰撞.size = new Vector2(1.5f, 1f); });
 
         /// <summary>An attack-effect clip: B动画事件(k) every few frames from frame 4, then 对象池销毁 (not before minFrames).</summary>
         public static AnimationClip B长片段(string 名称, int minFrames, int spacing, params int[] 触发帧)

@@ -1,6 +1,6 @@
 // The fighter prefabs the Unity project would hold, built in code: a root (the ground anchor,
 // 底座位置, with the body's footprint collider) and a child "角色" (角色位置: the Character, its
-// Animator and AI, and the sprite). The four fighter classes in src get their own component and
+// Animator and AI, and the sprite). The fighter classes in src get their own component and
 // fields; any other roster name holds the base Character. Art is blank.
 using System;
 using System.Linq;
@@ -17,6 +17,10 @@ namespace Start
             ("八神庵", typeof(八神庵), 12, 55),
             ("忍战李", typeof(忍战李), 8, 29),
             ("虚白", typeof(虚白), 6, 38),
+            ("青水", typeof(青水), 3, 0),
+            ("自来也", typeof(自来也), 3, 0),
+            ("我爱罗", typeof(我爱罗), 3, 0),
+            ("黑呆毛", typeof(黑呆毛), 3, 0),
         };
 
         /// <summary>The prefab of the fighter with this roster name.</summary>
@@ -77,6 +81,14 @@ namespace Start
                     // the points 虚白 blinks to when no foe is in reach: ahead (t2), and ahead facing back (t3)
                     虚白.t2 = Point("瞬移点", body, Quaternion.identity);
                     虚白.t3 = Point("回身瞬移点", body, new Quaternion(0, 180, 0, 0));
+                    break;
+                case 青水 _:
+                    // the child after "角色" that picks up 青水's kunai (插标) and catches attacks while 防反 is on
+                    var 检测 = new GameObject("防反捡标碰撞检测");
+                    检测.transform.SetParent(body.parent, false);
+                    检测.AddComponent<BoxCollider2D>().isTrigger = true;
+                    检测.GetComponent<BoxCollider2D>().size = new Vector2(2f, 1f);
+                    检测.AddComponent<青水防反捡标碰撞检测>();
                     break;
             }
         }

@@ -9,7 +9,7 @@ namespace Game.Tests
     public class EffectScriptTests
     {
         // a 测试模式 battle from the select screen: the two fighters by roster position, each with the 查克拉 scroll and the 熊猫 summon
-        static (Character 己方, Character 敌方) Battle(int 己方, int 敌方, int 秘卷 = 0, int 通灵 = 0, params (string, string)[] 设置)
+        internal static (Character 己方, Character 敌方) Battle(int 己方, int 敌方, int 秘卷 = 0, int 通灵 = 0, params (string, string)[] 设置)
         {
             World.New();
             Host.LoadScene("主界面");
@@ -36,7 +36,7 @@ namespace Game.Tests
             return (全局管理脚本.Instance.己方角色实例, 全局管理脚本.Instance.敌方角色实例);
         }
 
-        static List<T> Active<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy).ToList();
+        internal static List<T> Active<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy).ToList();
         static List<GameObject> Pooled(string prefab) => Host.FindAll(prefab + "(Clone)").ToList();
 
         [Fact]
@@ -98,11 +98,11 @@ namespace Game.Tests
             Host.Press(KeyCode.U);
             Host.Press(KeyCode.I);
             Assert.Equal("一技能4段", 李.当前动画名);
-            李.大招可接 = true;    // the key 一技能4段's clip sets: nothing in the code opens it
+            Assert.True(Host.RunUntil(() => 李.大招可接, 1f));
             int frame = Time.frameCount;
             Host.Press(KeyCode.O);
             Assert.Equal("奥义1", 李.当前动画名);
-            Assert.True(Host.RunUntil(() => Active<忍战李奥义纯特效>().Count > 0, 0.2f));
+            Assert.True(Host.RunUntil(() => Active<忍战李奥义纯特效>().Count > 0, 1f));
             var 特效 = Active<忍战李奥义纯特效>()[0];
             Assert.Same(李, 特效.绑定角色);
 
@@ -147,8 +147,7 @@ namespace Game.Tests
             Host.Press(KeyCode.B);
             九鸣.当前奥义点数 = 4;
             Host.Press(KeyCode.O);
-            Host.Run(0.15f);
-            九鸣.组合技可接 = true;    // the key the ultimate's clip sets for the hold
+            Assert.True(Host.RunUntil(() => 九鸣.组合技可接, 1f));
             Host.Press(KeyCode.O);
             Assert.True(Host.RunUntil(() => Active<九鸣特效脚本>().Any(f => f.奥义可发射), 1f));
             var 特效 = Active<九鸣特效脚本>()[0];
