@@ -83,7 +83,7 @@ namespace Game.Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void AnUltimateKillShowsTheCutInFirstUnlessItIsSwitchedOff(bool 关闭奥义图)
+        public void AnUltimateKillShowsTheCutInFirstFixedAndWithoutTheHudWhenSwitchedOff(bool 关闭奥义图)
         {
             var 全局 = Battle("测试模式", "人机单人", 1, 0);
             Start.Settings.Set("是否关闭奥义图", 关闭奥义图 ? "1" : "0");
@@ -100,10 +100,12 @@ namespace Game.Tests
             Host.Frame();
 
             Assert.Equal("胜利", 事件.战斗结果);
-            Assert.Equal(!关闭奥义图, 事件.是否正在奥义图);
-            Assert.Equal(!关闭奥义图, 事件.奥义图.activeSelf);
-            // the cut-in ends the battle when it is over; without it the battle ends at once
-            Assert.Equal(!关闭奥义图, 事件.是否战斗状态);
+            Assert.True(事件.是否正在奥义图);
+            Assert.True(事件.奥义图.activeSelf);
+            Assert.Equal(关闭奥义图 ? "奥义图固定" : "奥义图晃动", 事件.奥义图.GetComponent<Animator>().GetCurrentAnimatorClipInfo(0)[0].clip.name);
+            Assert.Equal(!关闭奥义图, 事件.状态UI层.activeSelf);
+            // the cut-in ends the battle when it is over
+            Assert.True(事件.是否战斗状态);
         }
 
         [Fact]
