@@ -12,9 +12,9 @@ public class MyTools
 
     public static float 生成随机小数(float i, float j)
     {
-        // The float overload already includes its max, so results span i to j + 1: (0, 1) gives
-        // values from 0 to 2.
-        return UnityEngine.Random.Range(i, j + 1f);
+        // The float overload already includes its max, so no 1 is added: (0, 1) gives values from
+        // 0 to 1.
+        return UnityEngine.Random.Range(i, j);
 
     }
 

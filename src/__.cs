@@ -21,7 +21,7 @@ public class 八神庵 : Character
         base.Start();
 
         显示UI脚本.Instance.能量条图标更新(this, 角色控制方, 技能图标[0]); //初始化能量条
-        显示UI脚本.Instance.子技能一启用(this, 角色归属, 技能图标[9]);
+        显示UI脚本.Instance.子技能一启用(this, 角色控制方, 技能图标[9]);
         //防止复写被更改，注意复写里面不能有这句
         显示UI脚本.Instance.技能图标更新(this, 角色控制方, 技能图标[10], 技能图标[11], 技能图标[3]);
     }

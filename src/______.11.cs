@@ -220,9 +220,10 @@ public partial class 战斗通用事件 : MonoBehaviour
             if (无尽敌方陷阱计时 >= 35)
             {
                 无尽敌方陷阱计时 = 0;
-                // The else-if below draws a fresh roll. The odds are therefore 1/3 wind, 2/9 holy
-                // light and 4/9 water tornado.
-                if (Random.Range(0, 3) == 0)
+                // One roll picks the trap, so wind, holy light and water tornado come a third of the
+                // time each.
+                int 陷阱 = Random.Range(0, 3);
+                if (陷阱 == 0)
                 {
                     显示UI脚本.Instance.字幕显示("风杀陷阱出现！",3f);
                     // The wind trap starts at the left edge facing +1 or at the right edge facing
@@ -241,7 +242,7 @@ public partial class 战斗通用事件 : MonoBehaviour
                     }
 
                 }
-                else if (Random.Range(0, 3) == 1)
+                else if (陷阱 == 1)
                 {
                     显示UI脚本.Instance.字幕显示("圣光陷阱出现！",3f);
                     全局管理脚本.Instance.敌方角色实例.生成攻击特效(Resources.Load<GameObject>("圣光"), new Vector2(全局管理脚本.Instance.敌方角色实例.底座位置.position.x,

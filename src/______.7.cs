@@ -646,7 +646,7 @@ public partial class 战斗通用事件 : MonoBehaviour
             // Revivals start only from layer 4 and stop counting once 忍战佩恩复活数量 reaches 4. The
             // timer accumulates from the moment layer 4 is reached, so 20s and 45s are measured
             // from then, not from each other.
-            if (全局管理脚本.Instance.玩法模式细分 == "佩恩入侵" && 当前层数 >= 4 && 忍战佩恩复活数量 < 4)
+            if (全局管理脚本.Instance.忍战关卡选择 == "佩恩入侵" && 当前层数 >= 4 && 忍战佩恩复活数量 < 4)
             {
                 忍战佩恩复活计时 += Time.fixedDeltaTime;
 
@@ -703,10 +703,9 @@ public partial class 战斗通用事件 : MonoBehaviour
                 {
                     全局管理脚本.Instance.敌方角色实例.奥义点变动(2);
                 }                
-                音频管理脚本.Instance.播放音频((AudioClip)Resources.Load("查克拉"), 1f);
+                音频管理脚本.Instance.播放音频(Resources.Load<AudioClip>("查克拉"), 1f);
                 全局管理脚本.Instance.敌方角色实例.生成纯特效(
-                    (GameObject)
-                        Resources.Load("查克拉"),
+                    Resources.Load<GameObject>("查克拉"),
                     new Vector2(全局管理脚本.Instance.敌方角色实例.角色位置.position.x, 全局管理脚本.Instance.敌方角色实例.角色位置.position.y + 1.5f),
                     new Vector2(1, 1), (int)全局管理脚本.Instance.敌方角色实例.攻击方向.x, "查克拉", "不跟随",
                     全局管理脚本.Instance.敌方角色实例);

@@ -7,7 +7,7 @@ public partial class 战斗通用事件:MonoBehaviour
     /// Reads both local fighters from one keyboard every frame. Key table layout: 0–9 are own
     /// actions and own emote, 10–13 own up/down/left/right, 14–23 enemy actions and enemy emote,
     /// 24–27 enemy up/down/left/right. Actions use GetKey, so a held key calls the skill method on
-    /// every frame it stays down.
+    /// every frame it stays down; the emote keys 9 and 23 use GetKeyDown and fire once per press.
     /// </summary>
     public void 按键检测()
     {
@@ -189,11 +189,11 @@ public partial class 战斗通用事件:MonoBehaviour
             全局管理脚本.Instance.敌方角色实例.使用替身();
         }
         //UI表情相关
-        if (Input.GetKey(全局管理脚本.Instance.电脑按键[9]))
+        if (Input.GetKeyDown(全局管理脚本.Instance.电脑按键[9]))
         {
             显示UI脚本.Instance.己方表情();
         }
-        if (Input.GetKey(全局管理脚本.Instance.电脑按键[23]))
+        if (Input.GetKeyDown(全局管理脚本.Instance.电脑按键[23]))
         {
             显示UI脚本.Instance.敌方表情();
         }
