@@ -8,30 +8,12 @@ namespace Game.Tests
 {
     public class BattleTests
     {
-        // from the main menu through the select screen: each side picks its fighter, the 查克拉 scroll and the 熊猫 summon
         static 全局管理脚本 Battle(string 模式, string 细分, int 己方, int 敌方)
         {
-            World.New();
-            Host.LoadScene("主界面");
-            Host.Frame();
-            foreach (var (field, value) in new[] { ("玩法模式", 模式), ("玩法模式细分", 细分), ("是否有2p选人", "1"), ("是否屏幕抖动", "1") })
-                Start.Settings.Set(field, value);
-            Host.LoadScene("选人界面");
-            Host.Frame();
-            foreach (var (page, fighter) in new[] { ("己方页", 己方), ("敌方页", 敌方) })
-            {
-                Host.Click(page);
-                Host.Click("角色页");
-                Host.Click(fighter.ToString());
-                Host.Click("秘卷页");
-                Host.Click("0");
-                Host.Click("通灵页");
-                Host.Click("0");
-            }
-            Host.Click("确认");
-            Assert.True(Host.RunUntil(() => Host.ActiveScene == "通用战斗场景", 6f));
+            var 全局 = World.Battle($"玩法模式={模式}", $"玩法模式细分={细分}", "是否有2p选人=1", "是否屏幕抖动=1",
+                $"己方阵容={己方},1,2,0,1,2,0,1,2", $"敌方阵容={敌方},0,2,0,4,5,0,4,5");
             Host.Run(1f);
-            return 全局管理脚本.Instance;
+            return 全局;
         }
 
         static 战斗通用事件 事件 => 战斗通用事件.Instance;

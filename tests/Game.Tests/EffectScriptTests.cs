@@ -8,33 +8,8 @@ namespace Game.Tests
 {
     public class EffectScriptTests
     {
-        // a 测试模式 battle from the select screen: the two fighters by roster position, each with the 查克拉 scroll and the 熊猫 summon
-        internal static (Character 己方, Character 敌方) Battle(int 己方, int 敌方, int 秘卷 = 0, int 通灵 = 0, params (string, string)[] 设置)
-        {
-            World.New();
-            Host.LoadScene("主界面");
-            Host.Frame();
-            Start.Settings.Set("玩法模式", "测试模式");
-            Start.Settings.Set("玩法模式细分", "人机单人");
-            Start.Settings.Set("是否有2p选人", "1");
-            foreach (var (field, value) in 设置) Start.Settings.Set(field, value);
-            Host.LoadScene("选人界面");
-            Host.Frame();
-            foreach (var (page, fighter) in new[] { ("己方页", 己方), ("敌方页", 敌方) })
-            {
-                Host.Click(page);
-                Host.Click("角色页");
-                Host.Click(fighter.ToString());
-                Host.Click("秘卷页");
-                Host.Click(秘卷.ToString());
-                Host.Click("通灵页");
-                Host.Click(通灵.ToString());
-            }
-            Host.Click("确认");
-            Assert.True(Host.RunUntil(() => Host.ActiveScene == "通用战斗场景", 6f));
-            Host.Run(1f);
-            return (全局管理脚本.Instance.己方角色实例, 全局管理脚本.Instance.敌方角色实例);
-        }
+        internal static (Character 己方, Character 敌方) Battle(int 己方, int 敌方, int 秘卷 = 0, int 通灵 = 0, params string[] 选择) =>
+            World.TestBattle(己方, 敌方, 秘卷, 通灵, 选择);
 
         internal static List<T> Active<T>() where T : Component => Object.FindObjectsOfType<T>().Where(c => c.gameObject.activeInHierarchy).ToList();
         static List<GameObject> Pooled(string prefab) => Host.FindAll(prefab + "(Clone)").ToList();
@@ -289,7 +264,7 @@ namespace Game.Tests
         [Fact]
         public void DamageNumbersRiseAndGoBackToThePoolAndTheTestModeShowsTheFightersState()
         {
-            var (九鸣, 八神) = Battle(0, 1, 设置: ("是否显示角色状态", "1"));
+            var (九鸣, 八神) = Battle(0, 1, 选择: "是否显示角色状态=1");
             var 调试 = Host.FindAll("调试文字(Clone)").Select(g => g.GetComponentInChildren<TMPro.TMP_Text>()).ToList();
             Assert.Equal(2, 调试.Count);
             Host.Press(KeyCode.B);

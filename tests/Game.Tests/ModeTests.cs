@@ -7,24 +7,8 @@ namespace Game.Tests
 {
     public class ModeTests
     {
-        // the main menu's choices ("字段=值"), then the select screen's confirm with the lineups set
-        static 全局管理脚本 Battle(params string[] 选择) => Battle(null, 选择);
-
-        static 全局管理脚本 Battle(System.Action 主界面, params string[] 选择)
-        {
-            World.New();
-            Host.LoadScene("主界面");
-            Host.Frame();
-            主界面?.Invoke();
-            foreach (var c in new[] { "己方阵容=0,1,2,0,1,2,0,1,2", "敌方阵容=1,0,2,3,4,5,3,4,5" }.Concat(选择))
-                Assert.DoesNotContain("?", Start.Settings.Set(c.Split('=')[0], c.Split('=')[1]));
-            Host.LoadScene("选人界面");
-            Host.Frame();
-            Host.Click("确认");
-            Assert.True(Host.RunUntil(() => Host.ActiveScene == "通用战斗场景", 6f));
-            Host.Frame();
-            return 全局管理脚本.Instance;
-        }
+        static 全局管理脚本 Battle(params string[] 选择) => World.Battle(选择);
+        static 全局管理脚本 Battle(System.Action 主界面, params string[] 选择) => World.Battle(主界面, 选择);
 
         static 战斗通用事件 事件 => 战斗通用事件.Instance;
         static Character[] 场上(string 归属) => Object.FindObjectsOfType<Character>().Where(c => c.角色归属 == 归属).ToArray();

@@ -6,13 +6,7 @@ namespace Game.Tests
 {
     public class ServiceTests
     {
-        static 全局管理脚本 Boot(bool keepSave = false)
-        {
-            World.New(keepSave);
-            Host.LoadScene("主界面");
-            Host.Frame();
-            return 全局管理脚本.Instance;
-        }
+        static 全局管理脚本 Boot(bool keepSave = false) => World.Boot(keepSave);
 
         [Fact]
         public void AnEffectSoundPlaysFromThePoolAtTheEffectsVolumeAndGoesBackWhenItEnds()

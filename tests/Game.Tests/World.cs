@@ -1,6 +1,7 @@
 // Each test starts a fresh world through the start's own builders, with its own PlayerPrefs file.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -22,5 +23,41 @@ namespace Game.Tests
         }
 
         public static string SaveFile => File.ReadAllText(Host.PlayerPrefsPath);
+
+        /// <summary>The main menu of a new world.</summary>
+        public static 全局管理脚本 Boot(bool keepSave = false)
+        {
+            New(keepSave);
+            Host.LoadScene("主界面");
+            Host.Frame();
+            return 全局管理脚本.Instance;
+        }
+
+        /// <summary>A battle as a player reaches it: the main menu's choices ("字段=值", lineups too), then the
+        /// select screen's confirm. 主界面 runs first, on the main menu.</summary>
+        public static 全局管理脚本 Battle(Action 主界面, params string[] 选择)
+        {
+            Boot();
+            主界面?.Invoke();
+            foreach (var c in new[] { "己方阵容=0,1,2,0,1,2,0,1,2", "敌方阵容=1,0,2,3,4,5,3,4,5" }.Concat(选择))
+                Assert.DoesNotContain("?", Start.Settings.Set(c.Split('=')[0], c.Split('=')[1]));
+            Host.LoadScene("选人界面");
+            Host.Frame();
+            Host.Click("确认");
+            Assert.True(Host.RunUntil(() => Host.ActiveScene == "通用战斗场景", 6f));
+            Host.Frame();
+            return 全局管理脚本.Instance;
+        }
+
+        public static 全局管理脚本 Battle(params string[] 选择) => Battle(null, 选择);
+
+        /// <summary>A 测试模式 battle: the two fighters by roster position, each with the given scroll and summon.</summary>
+        public static (Character 己方, Character 敌方) TestBattle(int 己方, int 敌方, int 秘卷 = 0, int 通灵 = 0, params string[] 选择)
+        {
+            var 全局 = Battle(new[] { "玩法模式=测试模式", "玩法模式细分=人机单人", "是否有2p选人=1",
+                $"己方阵容={己方},1,2,{秘卷},1,2,{通灵},1,2", $"敌方阵容={敌方},0,2,{秘卷},4,5,{通灵},4,5" }.Concat(选择).ToArray());
+            Host.Run(1f);
+            return (全局.己方角色实例, 全局.敌方角色实例);
+        }
     }
 }
