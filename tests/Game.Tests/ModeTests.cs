@@ -233,6 +233,7 @@ namespace Game.Tests
             Host.Run(0.1f);
             Assert.Equal(3, 敌方.当前奥义点数);
             Assert.Equal("敌人开始暴怒！！", 显示UI脚本.Instance.字幕显示文本.text);
+            Assert.Empty(Host.Errors);
             敌方.当前血量 = 3000;
             Host.Run(0.1f);
             Assert.Equal(3, 敌方.当前奥义点数);
