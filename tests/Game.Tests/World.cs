@@ -19,6 +19,8 @@ namespace Game.Tests
             if (!keepSave) File.Delete(path);
             Host.RealTime = false;
             Host.Reset();
+            // the same random numbers each run, so a test's outcome does not hang on luck
+            UnityEngine.Random.InitState(20261214);
             Start.Scenes.Register();
         }
 
