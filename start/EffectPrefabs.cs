@@ -54,6 +54,14 @@ namespace Start
                         攻击特效<虚白一技能>("虚白奥义", 1, new[] { B片段("虚白奥义", 0, 1, 2) }),
                         纯特效("虚白普攻特效", 0.5f, "虚白普攻4", "虚白普攻5"),
                     };
+                case "青水":
+                    // the kunai 插标 (a trigger the pick-up child finds by name) fades at the end of 消失; the filters
+                    return new[]
+                    {
+                        攻击特效<青水技能>("插标", 8, new[] { Host.Clip("消失", 10f, false, (9.9f, "B动画事件", 0)) },
+                            脚本 => 脚本.gameObject.AddComponent<BoxCollider2D>().isTrigger = true),
+                        纯特效("青水滤镜", 10f, "青水滤镜1", "青水滤镜2", "青水滤镜3", "青水滤镜4"),
+                    };
             }
             return new GameObject[0];
         }

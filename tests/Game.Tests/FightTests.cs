@@ -338,16 +338,12 @@ namespace Game.Tests
         }
 
         // 青水's prefab carries the pick-up child after "角色": walking onto one of its kunai (插标) takes it back and turns 防反 on
-        // (EffectPrefabs has no 青水 prefabs yet: the kunai here has what 青水 and the child read, a trigger box and "消失")
         [Fact]
         public void 青水PicksUpItsKunaiWithTheChildAfterItsBody()
         {
             var (角色, 九鸣) = Battle(12, 0);
             var 青水 = Assert.IsType<青水>(角色);
             var 检测 = 青水.底座位置.GetChild(1).GetComponent<青水防反捡标碰撞检测>();
-            var 插标 = Start.EffectPrefabs.攻击特效<青水技能>("插标", 8, new[] { Host.Clip("消失", 10f, false, (9.9f, "B动画事件", 0)) },
-                s => s.gameObject.AddComponent<BoxCollider2D>().isTrigger = true);
-            青水.技能预制体 = new[] { 插标 };
             Host.Press(KeyCode.A, 0.3f);
             青水.技能生成苦无(青水.底座位置.position + new Vector3(4f, 0, 0));
             var 苦无 = Assert.Single(青水.技能苦无);
