@@ -108,13 +108,12 @@ public class Attack : MonoBehaviour
 
     protected virtual void 命中(Character 目标) { }
 
-    //击退方向：1 远离攻击来源，-1 拉向来源，2 沿攻击者朝向，0 不推
+    //击退方向：1 沿攻击来源的朝向，-1 反向，2 远离来源的位置，0 不推
     protected int 世界方向(Character 目标, int 方向)
     {
-        if (方向 == 2) return (int)绑定角色.攻击方向.x;
-        float 差 = 目标.底座位置.position.x - 来源底座.position.x;
-        int 远离 = 差 == 0 ? (int)绑定角色.攻击方向.x : (差 > 0 ? 1 : -1);
-        return 方向 == 1 ? 远离 : 方向 == -1 ? -远离 : 0;
+        int 朝向 = 绑定特效 ? 绑定特效.攻击方向 : (int)绑定角色.攻击方向.x;
+        if (方向 == 2) return 目标.底座位置.position.x >= 来源底座.position.x ? 1 : -1;
+        return 方向 == 1 ? 朝向 : 方向 == -1 ? -朝向 : 0;
     }
 
     protected void 造成伤害(Character 目标)

@@ -116,6 +116,7 @@ namespace Game.Tests
 
             // 集气 (子技能一) costs 10 and blocks: the foe's hit does no damage and gives energy
             Assert.True(Host.RunUntil(() => Active<八神特效脚本>().Count == 0, 2f));    // 拳技能's pillars are gone
+            Free(八神, 李);
             Host.Press(KeyCode.B);
             能量 = 八神.当前能量;
             Host.Press(KeyCode.Q);
@@ -304,11 +305,11 @@ namespace Game.Tests
             Assert.Equal(("躺地", 血量), (八神.受击状态, 八神.当前血量));
         }
 
-        // the box's 击退方向 1 pushes away from the attacker: ahead of it forward, behind it (九鸣's 普攻1段 reaches 2.5 back) back
+        // the box's 击退方向 1 pushes the way the attacker faces, a target ahead of it or behind it (九鸣's 普攻1段 reaches 2.5 back)
         [Theory]
         [InlineData(2f, 1)]
-        [InlineData(-1.5f, -1)]
-        public void AHitPushesTheTargetAwayFromTheAttacker(float 距离, int 方向)
+        [InlineData(-1.5f, 1)]
+        public void AHitPushesTheTargetTheWayTheAttackerFaces(float 距离, int 方向)
         {
             var (九鸣, 八神) = Battle(0, 1);
             Host.Press(KeyCode.D);
@@ -335,6 +336,24 @@ namespace Game.Tests
             Assert.Equal("胜利", 战斗通用事件.Instance.战斗结果);
             Assert.True(Host.RunUntil(() => 八神.浮空高度 == 0, 3f));
             Assert.Equal("死亡", 八神.角色动画.GetCurrentAnimatorClipInfo(0)[0].clip.name);
+        }
+
+        // 九鸣's rebound (二技能 then 普攻) raises a bounce wall at the map edge it faces; the launched foe flies into it
+        [Fact]
+        public void 九鸣ReboundRaisesABounceWallThatStrikesTheAirborneFoe()
+        {
+            var (九鸣, 八神) = Battle(0, 1);
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.I);
+            Assert.True(Host.RunUntil(() => 九鸣.普攻可接, 1f));
+            Host.Press(KeyCode.J);
+            Assert.Equal("二技能反弹", 九鸣.攻击状态);
+            Assert.True(Host.RunUntil(() => Object.FindObjectsOfType<墙体框>().Length > 0, 1f));
+            var 墙 = Object.FindObjectsOfType<墙体框>()[0];
+            Assert.Equal(("反弹", "己方"), (墙.墙体类型, 墙.归属));
+            Assert.True(Host.RunUntil(() => Active<纯特效脚本>().Any(f => f.GetComponent<Animator>().GetCurrentAnimatorClipInfo(0)[0].clip.name == "弹墙特效"), 1f));
+            Assert.Equal("浮空", 八神.受击状态);
+            Assert.Empty(Host.Errors);
         }
 
         // 青水's prefab carries the pick-up child after "角色": walking onto one of its kunai (插标) takes it back and turns 防反 on
