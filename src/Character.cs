@@ -332,26 +332,7 @@ public class Character : MonoBehaviour
         }
         else if (水平运动中)
         {
-            float 位移 = 水平速度 * 时间;
-            if (水平剩余距离 > 0)
-            {
-                if (Mathf.Abs(位移) >= 水平剩余距离)
-                {
-                    位移 = Mathf.Sign(位移) * 水平剩余距离;
-                    水平剩余距离 = 0;
-                    if (水平阻力 <= 0) 水平运动中 = false;
-                }
-                else
-                {
-                    水平剩余距离 -= Mathf.Abs(位移);
-                }
-            }
-            else
-            {
-                水平速度 *= Mathf.Max(0, 1 - 水平阻力 * 时间);
-                if (Mathf.Abs(水平速度) < 0.3f || 水平阻力 <= 0) 水平运动中 = false;
-            }
-            位置.x += 位移;
+            位置.x += 强制位移(ref 水平速度, ref 水平剩余距离, 水平阻力, ref 水平运动中, 时间);
         }
         if (受击状态 == "无" && !是否动画停止)
         {
@@ -381,26 +362,7 @@ public class Character : MonoBehaviour
         float 高度 = 浮空高度;
         if (竖直运动中)
         {
-            float 位移 = 竖直速度 * 时间;
-            if (竖直剩余距离 > 0)
-            {
-                if (Mathf.Abs(位移) >= 竖直剩余距离)
-                {
-                    位移 = Mathf.Sign(位移) * 竖直剩余距离;
-                    竖直剩余距离 = 0;
-                    if (竖直阻力 <= 0) 竖直运动中 = false;
-                }
-                else
-                {
-                    竖直剩余距离 -= Mathf.Abs(位移);
-                }
-            }
-            else
-            {
-                竖直速度 *= Mathf.Max(0, 1 - 竖直阻力 * 时间);
-                if (Mathf.Abs(竖直速度) < 0.3f || 竖直阻力 <= 0) 竖直运动中 = false;
-            }
-            高度 += 位移;
+            高度 += 强制位移(ref 竖直速度, ref 竖直剩余距离, 竖直阻力, ref 竖直运动中, 时间);
             下落速度 = 0;
         }
         else if (高度 > 0 && !是否滞空 && (攻击状态 == "无" || 受击状态 != "无"))
@@ -417,6 +379,31 @@ public class Character : MonoBehaviour
             下落速度 = 0;
         }
         设置高度(高度);
+    }
+
+    //水平冲刺、起跳和击退共用：先以速度走完距离，再按阻力衰减到停
+    static float 强制位移(ref float 速度, ref float 剩余距离, float 阻力, ref bool 运动中, float 时间)
+    {
+        float 位移 = 速度 * 时间;
+        if (剩余距离 > 0)
+        {
+            if (Mathf.Abs(位移) >= 剩余距离)
+            {
+                位移 = Mathf.Sign(位移) * 剩余距离;
+                剩余距离 = 0;
+                if (阻力 <= 0) 运动中 = false;
+            }
+            else
+            {
+                剩余距离 -= Mathf.Abs(位移);
+            }
+        }
+        else
+        {
+            速度 *= Mathf.Max(0, 1 - 阻力 * 时间);
+            if (Mathf.Abs(速度) < 0.3f || 阻力 <= 0) 运动中 = false;
+        }
+        return 位移;
     }
 
     void 设置高度(float 高度)
