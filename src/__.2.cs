@@ -52,7 +52,7 @@ public class 九鸣 : Character
         base.Update();
         if (!专属秘卷图标替换 && 绑定秘卷 == "复")
         {
-            显示UI脚本.Instance.秘卷通灵图标更新(this, 角色归属, 技能图标[7], null);
+            显示UI脚本.Instance.秘卷通灵图标更新(this, 角色控制方, 技能图标[7], null);
             专属秘卷图标替换 = true;
         }
             

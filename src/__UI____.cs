@@ -387,7 +387,6 @@ public class 战斗UI管理脚本 : MonoBehaviour
 
             if (全局管理脚本.Instance.是否计算积分&&(全局管理脚本.Instance.玩法模式细分 == "人机小队"))
             {
-                SaveManager.CheckInstance();
                 RankData rankData = SaveManager.Instance.GetRankData();
                 int 当前积分 = rankData.rankPoint;
                 int 当前连击胜 = rankData.winStreak;

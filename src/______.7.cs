@@ -514,7 +514,6 @@ public partial class 战斗通用事件 : MonoBehaviour
             if (战斗倒计时 < 999f && 战斗倒计时 > 0 && (!战斗时停) && !是否正在奥义图)
             {
                 战斗倒计时 -= Time.deltaTime;
-                战斗倒计时文本.text = Mathf.Ceil(战斗倒计时).ToString();
                 // Clamp to 0 before ending, so the text and later checks never see a negative
                 // time. 战斗结束 is called once, because the outer condition needs the time above 0.
                 if (战斗倒计时 <= 0)
@@ -522,6 +521,7 @@ public partial class 战斗通用事件 : MonoBehaviour
                     战斗倒计时 = 0;
                     战斗结束();
                 }
+                战斗倒计时文本.text = Mathf.Ceil(战斗倒计时).ToString();
             }
 
             //时停部分

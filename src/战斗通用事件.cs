@@ -164,6 +164,7 @@ public partial class 战斗通用事件 : MonoBehaviour
             return;
         }
         是否战斗状态 = false;
+        暂停UI.SetActive(false);
 
         //没有击杀：忍界大战守住全部波次算胜利，其余倒计时结束按血量比例
         if (战斗结果 != "胜利" && 战斗结果 != "失败")

@@ -99,8 +99,10 @@ namespace Start
             显示.敌方普攻图标 = Img("敌方普攻图标", 显示.敌方UI面板.transform);
             显示.敌方普攻黄条 = Img("敌方普攻黄条", 显示.敌方UI面板.transform);
             显示.虚拟摇杆 = Node("虚拟摇杆", 操作层).gameObject;
+            ((RectTransform)显示.虚拟摇杆.transform).sizeDelta = new Vector2(200, 200);
             var 摇杆 = 显示.虚拟摇杆.AddComponent<Stick>();
             摇杆.content = (RectTransform)Node("摇杆头", 显示.虚拟摇杆.transform);
+            摇杆.content.sizeDelta = new Vector2(80, 80);
             显示.己方摸头 = Node("己方摸头", 操作层).gameObject;
             显示.己方摸头.AddComponent<Animator>();
             显示.敌方摸头 = Node("敌方摸头", 操作层).gameObject;

@@ -101,7 +101,7 @@ namespace Game.Tests
             Assert.True(Host.RunUntil(() => 敌方.当前血量 < 敌方.总血量, 0.5f));
 
             Assert.True(Host.RunUntil(() => !事件.是否战斗状态, 100f));
-            Assert.Equal(0f, 事件.战斗倒计时);
+            Assert.Equal((0f, "0"), (事件.战斗倒计时, 事件.战斗倒计时文本.text));
             Assert.Equal("胜利", 事件.战斗结果);
             Assert.True(Host.RunUntil(() => 战斗UI管理脚本.Instance.战斗结束面板.activeSelf, 3f));
             Assert.True(Host.Find("再战按钮").activeSelf);
@@ -121,7 +121,6 @@ namespace Game.Tests
             Host.Press(KeyCode.B);
             Host.Press(KeyCode.U);
             Assert.True(Watch(() => 八神.攻击状态 == "无"));
-            System.Console.WriteLine("SIZES " + string.Join(" ", sizes.Select(x => x.ToString("F2"))));
             Assert.Contains(8f * 0.96f, sizes);
             Assert.Equal(8f, 镜头.orthographicSize);
 

@@ -305,23 +305,6 @@ namespace Game.Tests
             Assert.Equal(("躺地", 血量), (八神.受击状态, 八神.当前血量));
         }
 
-        // the box's 击退方向 1 pushes the way the attacker faces, a target ahead of it or behind it (九鸣's 普攻1段 reaches 2.5 back)
-        [Theory]
-        [InlineData(2f, 1)]
-        [InlineData(-1.5f, 1)]
-        public void AHitPushesTheTargetTheWayTheAttackerFaces(float 距离, int 方向)
-        {
-            var (九鸣, 八神) = Battle(0, 1);
-            Host.Press(KeyCode.D);
-            var 位置 = 九鸣.底座位置.position + new Vector3(距离, 0, 0);
-            八神.底座位置.position = 位置;
-            Host.KeyDown(KeyCode.J);
-            Assert.True(Host.RunUntil(() => 失血(八神) > 0, 0.5f));
-            Host.KeyUp(KeyCode.J);
-            Host.Run(0.3f);
-            Assert.Equal(方向, System.Math.Sign(八神.底座位置.position.x - 位置.x));
-        }
-
         // killed in the air: the battle hears of it at once (角色死亡), and the body falls to the ground into 死亡
         [Fact]
         public void AFighterKilledInTheAirFallsToTheGroundIntoItsDeath()

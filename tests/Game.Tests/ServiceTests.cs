@@ -33,26 +33,16 @@ namespace Game.Tests
             Assert.Null(音频管理脚本.Instance.播放音频(clip, 1f));
         }
 
-        static Stick Joystick()
+        // the battle scene's joystick, in the phone layout
+        static Stick Joystick(params string[] 选择)
         {
-            var 画布 = new GameObject("画布", typeof(RectTransform));
-            画布.AddComponent<Canvas>();
-            var 底 = new GameObject("虚拟摇杆", typeof(RectTransform));
-            底.transform.SetParent(画布.transform, false);
-            ((RectTransform)底.transform).sizeDelta = new Vector2(200, 200);
-            var 头 = new GameObject("摇杆头", typeof(RectTransform));
-            头.transform.SetParent(底.transform, false);
-            ((RectTransform)头.transform).sizeDelta = new Vector2(80, 80);
-            var 摇杆 = 底.AddComponent<Stick>();
-            摇杆.content = (RectTransform)头.transform;
-            Host.Frame();
-            return 摇杆;
+            World.TestBattle(0, 1, 0, 0, 选择.Append("设备显示类型=手机").ToArray());
+            return 显示UI脚本.Instance.虚拟摇杆.GetComponent<Stick>();
         }
 
         [Fact]
         public void AJoystickDragGivesThe360DirectionAngleAndSideAndReleaseRecentresIt()
         {
-            Boot();
             var 摇杆 = Joystick();
             Host.Drag(摇杆.gameObject, new Vector2(30, 40), 0.1f, () =>
             {
@@ -78,26 +68,16 @@ namespace Game.Tests
         [Fact]
         public void InEightWayModeTheDirectionSnapsToItsSector()
         {
-            Boot().摇杆模式 = 1;
-            var 摇杆 = Joystick();
+            var 摇杆 = Joystick("摇杆模式=1");
             foreach (var (拖动, 方向) in new[] { (new Vector2(30, 40), new Vector2(1, 1)), (new Vector2(-50, -5), new Vector2(-1, 0)), (new Vector2(10, -60), new Vector2(0, -1)), (new Vector2(-40, 30), new Vector2(-1, 1)) })
                 Host.Drag(摇杆.gameObject, 拖动, 0.05f, () => Assert.Equal(方向, 摇杆.摇杆方向));
         }
 
-        static RadialBlur Camera()
+        // the battle scene's camera and its screen effects
+        static RadialBlur Camera(params string[] 选择)
         {
-            var go = new GameObject("Main Camera") { tag = "MainCamera" };
-            go.AddComponent<Camera>();
-            var blur = go.AddComponent<RadialBlur>();
-            Material Mat(string name) => new Material(Shader.Find(name)) { name = name };
-            blur.径向模糊材质 = Mat("径向模糊材质");
-            blur.反色材质 = Mat("反色材质");
-            blur.黑白化材质 = Mat("黑白化材质");
-            blur.波动材质 = Mat("波动材质");
-            blur.色相分离材质 = Mat("色相分离材质");
-            blur.黑白闪材质 = Mat("黑白闪材质");
-            Host.Frame();
-            return blur;
+            World.TestBattle(0, 1, 0, 0, 选择);
+            return UnityEngine.Camera.main.GetComponent<RadialBlur>();
         }
 
         static Material Blitted()
@@ -109,7 +89,6 @@ namespace Game.Tests
         [Fact]
         public void ScreenEffectsBlitWithTheirMaterialForTheirTimeOneAtATime()
         {
-            Boot();
             var blur = Camera();
             Assert.Null(Blitted());
 
@@ -137,8 +116,7 @@ namespace Game.Tests
         [Fact]
         public void WithoutMotionBlurOnlyInvertGreyscaleAndFlashRun()
         {
-            Boot().是否动态模糊 = false;
-            var blur = Camera();
+            var blur = Camera("是否动态模糊=0");
             blur.径向模糊(5, 1f);
             blur.波动(1f, 3f);
             blur.色相分离(1f);

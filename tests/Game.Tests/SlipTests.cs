@@ -42,10 +42,15 @@ namespace Game.Tests
         {
             World.TestBattle(0, 1);
             bool 之前 = 全局管理脚本.Instance.是否设置强者;
+            int 切换 = 0;
             Host.KeyDown(KeyCode.R);
-            Host.Run(0.1f);
+            for (int i = 0; i < 6; i++)
+            {
+                Host.Frame();
+                if (全局管理脚本.Instance.是否设置强者 != 之前) (切换, 之前) = (切换 + 1, !之前);
+            }
             Host.KeyUp(KeyCode.R);
-            Assert.NotEqual(之前, 全局管理脚本.Instance.是否设置强者);
+            Assert.Equal(1, 切换);
         }
 
         [Fact]
