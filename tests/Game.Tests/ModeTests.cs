@@ -26,8 +26,9 @@ namespace Game.Tests
             Battle("玩法模式=" + 模式, "玩法模式细分=" + 细分, 选项);
             Host.Run(1f);
             Assert.True(事件.是否战斗状态);
-            // 无尽试炼 draws its map
-            Assert.Equal(地图 == "" ? 事件.场景地图实例.name : 地图 + "(Clone)", 事件.场景地图实例.name);
+            // 无尽试炼 draws one of its ten maps
+            if (地图 == "") Assert.Contains(事件.场景地图实例.name, new[] { "决斗场", "草地", "大桥", "雪地", "木叶毁灭雨", "月球", "宇智波", "警卫所", "雨隐村", "五影会谈" }.Select(n => $"地图（{n}）(Clone)"));
+            else Assert.Equal(地图 + "(Clone)", 事件.场景地图实例.name);
             Assert.Equal(倒计时, 事件.战斗倒计时文本.text);
             var 敌方 = 场上("敌方");
             Assert.Equal(敌方人数, 敌方.Length);
@@ -54,7 +55,7 @@ namespace Game.Tests
             Host.Press(KeyCode.J);
             Assert.NotEqual("无", 己方.攻击状态);
 
-            全局 = Battle("玩法模式=无尽试炼", "玩法模式细分=无尽小队");
+            全局 = Battle("玩法模式=无尽试炼", "玩法模式细分=无尽小队", "是否小队模式=1");
             var 首发 = 全局.己方角色实例;
             Host.Run(1f);
             Host.Press(KeyCode.K);
@@ -314,6 +315,7 @@ namespace Game.Tests
                 击倒(胜 ? 全局.敌方角色实例 : 全局.己方角色实例);
             }
             等结束面板();
+            Assert.False(战斗UI管理脚本.Instance.暂停按钮.gameObject.activeInHierarchy);
             var 段位 = SaveManager.Instance.GetRankData();
             Assert.Equal((积分, 连胜, 积分), (段位.rankPoint, 段位.winStreak, 全局.当前积分));
             Assert.Equal(胜 ? 1 : 0, SaveManager.Instance.GetRoleBattleData("0").winCount);

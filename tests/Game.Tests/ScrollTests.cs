@@ -284,17 +284,8 @@ namespace Game.Tests
         [InlineData("强者挑战", "强者小队")]
         public void TheSquadKeysSwapInTheNextMemberBoundToTheHud(string 模式, string 细分)
         {
-            World.New();
-            Host.LoadScene("主界面");
-            Host.Frame();
-            foreach (var (字段, 值) in new[] { ("玩法模式", 模式), ("玩法模式细分", 细分), ("是否小队模式", "1"), ("己方阵容", "0,1,2,0,1,2,0,1,2"), ("敌方阵容", "1,0,2,3,4,5,3,4,5") })
-                Start.Settings.Set(字段, 值);
-            Host.LoadScene("选人界面");
-            Host.Frame();
-            Host.Click("确认");
-            Assert.True(Host.RunUntil(() => Host.ActiveScene == "通用战斗场景", 6f));
+            var 全局 = World.Battle($"玩法模式={模式}", $"玩法模式细分={细分}", "是否小队模式=1");
             Host.Run(1f);
-            var 全局 = 全局管理脚本.Instance;
             var 首发 = 全局.己方角色实例;
             首发.当前血量 = 6000;
             首发.当前奥义点数 = 3;
@@ -317,7 +308,7 @@ namespace Game.Tests
             Host.Run(12f);
             Host.Press(KeyCode.L);
             var 第三位 = 全局.己方角色实例;
-            Assert.IsType<忍战李>(第三位);
+            Assert.StartsWith("饿鬼道", 第三位.transform.root.name);
             Assert.Same(第三位, 显示UI脚本.Instance.己方角色);
             Assert.True(第三位.通灵冷却计时 > 29f && 第三位.秘卷冷却计时 < 18f);
             Assert.Empty(Host.Errors);

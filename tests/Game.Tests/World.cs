@@ -35,20 +35,39 @@ namespace Game.Tests
             return 全局管理脚本.Instance;
         }
 
-        /// <summary>A battle as a player reaches it: the main menu's choices ("字段=值", lineups too), then the
-        /// select screen's confirm. 主界面 runs first, on the main menu.</summary>
+        /// <summary>A battle as a player reaches it: the main menu's choices ("字段=值", the enemy lineup too), then on the
+        /// select screen the own lineup ("己方阵容=…", by pool entry) tapped tile by tile, and confirm. 主界面 runs first, on the main menu.</summary>
         public static 全局管理脚本 Battle(Action 主界面, params string[] 选择)
         {
             Boot();
             主界面?.Invoke();
-            foreach (var c in new[] { "己方阵容=0,1,2,0,1,2,0,1,2", "敌方阵容=1,0,2,3,4,5,3,4,5" }.Concat(选择))
-                Assert.DoesNotContain("?", Start.Settings.Set(c.Split('=')[0], c.Split('=')[1]));
+            var 全部 = new[] { "己方阵容=0,1,3,0,1,2,0,1,2", "敌方阵容=1,0,2,3,4,5,3,4,5" }.Concat(选择).Select(c => c.Split('=')).ToList();
+            foreach (var c in 全部.Where(c => c[0] != "己方阵容"))
+                Assert.DoesNotContain("?", Start.Settings.Set(c[0], c[1]));
             Host.LoadScene("选人界面");
             Host.Frame();
+            Pick(全部.Last(c => c[0] == "己方阵容")[1].Split(',').Select(int.Parse).ToArray());
             Host.Click("确认");
             Assert.True(Host.RunUntil(() => Host.ActiveScene == "通用战斗场景", 6f));
             Host.Frame();
             return 全局管理脚本.Instance;
+        }
+
+        /// <summary>Taps the own lineup on the select screen: each page, then the tile at the entry's place among those offered.</summary>
+        public static void Pick(int[] 阵容)
+        {
+            var 选人 = UnityEngine.Object.FindObjectOfType<选人界面脚本>();
+            var 页 = new[] { ("角色页", 选人.可选忍者池), ("秘卷页", 选人.可选秘卷池), ("通灵页", 选人.可选通灵池) };
+            for (int c = 0; c < 9; c += 3)
+            {
+                Host.Click(页[c / 3].Item1);
+                for (int k = c; k < c + (全局管理脚本.Instance.是否小队模式 ? 3 : 1); k++)
+                {
+                    int 位置 = 页[c / 3].Item2.IndexOf(阵容[k]);
+                    Assert.True(位置 >= 0, $"entry {阵容[k]} of {页[c / 3].Item1} is not offered");
+                    Host.Click(位置.ToString());
+                }
+            }
         }
 
         public static 全局管理脚本 Battle(params string[] 选择) => Battle(null, 选择);
