@@ -35,7 +35,7 @@ namespace Start
                 output.WriteLine($"  battle {(battle.是否战斗状态 ? "on" : "off")}" + (string.IsNullOrEmpty(battle.战斗结果) ? "" : " 结果 " + battle.战斗结果) +
                                  (battle.战斗倒计时 < 999f ? $" 倒计时 {Mathf.Ceil(battle.战斗倒计时)}" : "") +
                                  (battle.战斗时停 ? $" 时停 {battle.时停计时:F2}" : "") + (battle.时间缓速 ? $" 时缓 {battle.时缓计时:F2} x{Time.timeScale:0.##}" : "") +
-                                 $" 镜头 {UnityEngine.Camera.main?.orthographicSize:F2}" + (Time.timeScale == 0 ? " 时间停止" : "") +
+                                 $" 镜头 {UnityEngine.Camera.main?.orthographicSize:F2} x {UnityEngine.Camera.main?.transform.position.x:F2}" + (Time.timeScale == 0 ? " 时间停止" : "") +
                                  (battle.场景地图实例 != null ? " 地图 " + battle.场景地图实例.name.Replace("(Clone)", "") : ""));
                 var ai = Object.FindObjectsOfType<人机控制脚本>().Where(a => a.是否启用人机).Select(a => $"{a.绑定角色.角色名称}({a.人机难度})").ToList();
                 if (ai.Count > 0) output.WriteLine("  人机 " + string.Join(" ", ai));

@@ -145,6 +145,18 @@ namespace Game.Tests
             Assert.True(九鸣.当前血量 < 九鸣.总血量);
         }
 
+        // on the wide (±18) maps the camera follows the fighter to the edge by the size it really has
+        [Fact]
+        public void OnAWideMapTheCameraKeepsTheFighterAtTheEdgeInView()
+        {
+            var 全局 = Battle("演练模式", "人机单人", 0, 1);
+            Host.Press(KeyCode.D, 6f);
+            var 镜头 = Camera.main;
+            float 半宽 = 镜头.orthographicSize * 镜头.pixelWidth / 镜头.pixelHeight;
+            Assert.Equal(18f, 全局.己方角色实例.底座位置.position.x, 1);
+            Assert.Equal(18f - 半宽, 镜头.transform.position.x, 1);
+        }
+
         [Fact]
         public void TimeStopFreezesEveryoneElseAndSlowMotionSlowsTimeBothRestored()
         {
