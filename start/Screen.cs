@@ -1,6 +1,6 @@
 // Prints what the screen shows: the active scene, the visible texts and bars, in battle the HUD of
-// both sides, the buttons one can tap and the battle's state, and each fighter's state, HP, energy
-// and points.
+// both sides, the buttons one can tap (in the phone layout the touch buttons and their scale) and
+// the battle's state, and each fighter's state, HP, energy and points.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -32,6 +32,8 @@ namespace Start
             {
                 var buttons = Object.FindObjectsOfType<Button>().Where(b => b.enabled && b.interactable).Select(b => b.name).ToList();
                 if (buttons.Count > 0) output.WriteLine("  buttons: " + string.Join(" ", buttons));
+                var touch = Object.FindObjectsOfType<手机按键脚本>().Where(t => t.isActiveAndEnabled).Select(t => $"{t.name} x{t.transform.localScale.x:0.##}" + (t.是否按下 ? " 按下" : "")).ToList();
+                if (全局管理脚本.Instance.设备显示类型 == "手机" && touch.Count > 0) output.WriteLine("  touch: " + string.Join(" ", touch));
                 output.WriteLine($"  battle {(battle.是否战斗状态 ? "on" : "off")}" + (string.IsNullOrEmpty(battle.战斗结果) ? "" : " 结果 " + battle.战斗结果) +
                                  (battle.战斗倒计时 < 999f ? $" 倒计时 {Mathf.Ceil(battle.战斗倒计时)}" : "") +
                                  (battle.战斗时停 ? $" 时停 {battle.时停计时:F2}" : "") + (battle.时间缓速 ? $" 时缓 {battle.时缓计时:F2} x{Time.timeScale:0.##}" : "") +

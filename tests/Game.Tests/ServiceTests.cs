@@ -76,6 +76,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void HeldTouchButtonsAttackAndUseTheSkillInThePhoneLayout()
+        {
+            var (九鸣, 八神) = World.TestBattle(0, 1);
+            var 界面 = 显示UI脚本.Instance;
+            Host.Press(KeyCode.V);
+            Host.Press(KeyCode.B);
+            Host.Drag(界面.己方普攻, Vector2.zero, 0.5f);
+            Assert.True(八神.当前血量 < 八神.总血量);
+            Assert.True(Host.RunUntil(() => 九鸣.攻击状态 == "无", 2f));
+            Host.Drag(界面.己方一技能图标.gameObject, Vector2.zero, 0.3f);
+            Assert.True(九鸣.一技能冷却计时 > 0);
+            Assert.NotEqual("", 界面.己方一技能冷却文本.text);
+        }
+
+        [Fact]
         public void InEightWayModeTheDirectionSnapsToItsSector()
         {
             Boot().摇杆模式 = 1;
