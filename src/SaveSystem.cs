@@ -11,6 +11,8 @@ public static class SaveSystem
     {
         PlayerPrefs.SetString(键位存档名, JsonUtility.ToJson(存档));
         PlayerPrefs.Save();
+        //存下的键位本次运行就用上
+        if (全局管理脚本.Instance != null) 全局管理脚本.Instance.读取键位();
     }
 
     /// <summary>

@@ -149,7 +149,7 @@ public class 全局管理脚本 : MonoBehaviour
         读取键位();
     }
 
-    void 读取键位()
+    public void 读取键位()
     {
         存档类键位 键位 = SaveSystem.读取键位存档();
         //电脑按键双方各14个，不满28个的存档不用

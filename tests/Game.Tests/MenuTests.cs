@@ -138,6 +138,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AKeyRemappedInTheKeyEditorAttacksInTheNextBattleOfTheSameRun()
+        {
+            var 全局 = World.Battle(() =>
+            {
+                Open("按键设置");
+                Host.Click("电脑按键设置");
+                Host.Click("键位0");
+                Host.Press(KeyCode.P);
+                Host.Click("保存电脑按键");
+                Host.Click("退出电脑按键");
+                Host.Click("返回");
+                Host.Frame();
+            }, "玩法模式=测试模式", "玩法模式细分=人机单人", "是否有2p选人=1", "己方阵容=0,1,2,0,1,2,0,1,2", "敌方阵容=1,0,2,0,1,2,0,1,2");
+            Host.Run(1f);
+            var 敌方 = 全局.敌方角色实例;
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.J);
+            Host.Run(0.5f);
+            Assert.Equal(敌方.总血量, 敌方.当前血量);
+            Host.Press(KeyCode.P);
+            Assert.True(Host.RunUntil(() => 敌方.当前血量 < 敌方.总血量, 0.5f));
+        }
+
+        [Fact]
         public void ATouchLayoutSaveLeavesTheKeysAtTheirDefaultsAndTurnsTheLayoutOn()
         {
             var 全局 = Boot();
