@@ -42,7 +42,8 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Slider : Selectable
+    /// <summary>A left-to-right slider: a press or a drag sets the value from where the pointer is along its rect.</summary>
+    public class Slider : Selectable, IPointerDownHandler, IDragHandler
     {
         [Serializable] public class SliderEvent : UnityEvent<float> { }
         float current;
@@ -59,6 +60,15 @@ namespace UnityEngine.UI
                 current = v;
                 onValueChanged.Invoke(v);
             }
+        }
+        public void OnPointerDown(PointerEventData eventData) => UpdateDrag(eventData);
+        public void OnDrag(PointerEventData eventData) => UpdateDrag(eventData);
+        void UpdateDrag(PointerEventData eventData)
+        {
+            var rt = transform as RectTransform;
+            if (!isActiveAndEnabled || !interactable || rt == null || rt.rect.width <= 0) return;
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(rt, eventData.position, null, out Vector2 local);
+            value = Mathf.Lerp(minValue, maxValue, (local.x - rt.rect.x) / rt.rect.width);
         }
     }
 
