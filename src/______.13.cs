@@ -108,8 +108,7 @@ public class  秘卷通灵功能 : MonoBehaviour
             绑定角色.技能冷却("秘卷", 26f);
             绑定角色.生成攻击特效(Resources.Load<GameObject>("怒"), new Vector2(绑定角色.底座位置.position.x,  绑定角色.底座位置.position.y),
              new Vector2(1, 1), (int) 绑定角色.攻击方向.x, "怒" , 绑定角色, 绑定角色.角色归属, "暂无", 0);
-             绑定角色.生成纯特效(Resources.Load<GameObject>("buff特效"), new Vector2(绑定角色.底座位置.position.x,绑定角色.底座位置.position.y),
-             new Vector2(1, 1), (int)绑定角色.攻击方向.x, "攻击增加", "跟随角色", 绑定角色,6f);
+             秘卷通灵加攻击(0.2f, 6f, 绑定角色);
         }
         else if (秘卷名称 == "子弹")
         {

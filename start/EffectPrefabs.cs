@@ -92,7 +92,7 @@ namespace Start
             ("鲨鱼", new[] { "鲨鱼" }), ("鹰", new[] { "鹰" }), ("黑山羊", new[] { "黑山羊", "黑山羊强化", "黑山羊新春" }), ("黑绝", new[] { "黑绝" }),
         };
 
-        /// <summary>The scroll effects spawned with 生成攻击特效: their own scripts are not in src, so most carry the bare 攻击特效脚本 (秘卷预制体).</summary>
+        /// <summary>The scroll effects spawned with 生成攻击特效 (秘卷预制体).</summary>
         static readonly (string 名称, string[] 动画)[] 秘卷 =
         {
             ("传送门", new[] { "传送门" }), ("傀儡术", new[] { "傀儡术", "影分身" }), ("八连臭火", new[] { "八连臭火" }), ("反", new[] { "反" }),
@@ -103,6 +103,13 @@ namespace Start
             ("火炎阵", new[] { "火炎阵" }), ("粽子", new[] { "粽子1", "粽子2", "粽子3" }), ("豪火矢", new[] { "豪火矢" }),
             ("雷电击", new[] { "雷电击", "雷电击（无尽）" }), ("风杀阵", new[] { "风杀阵", "风杀阵（无尽）" }), ("鬼灯笼", new[] { "鬼灯笼" }),
             ("龙骨炮", new[] { "龙骨炮" }),
+        };
+
+        /// <summary>The scroll clips that are attacks: those 秘卷通灵功能.秘卷 spawns at or toward the foe, and 沸遁脚本's ticks.</summary>
+        static readonly string[] 秘卷攻击 =
+        {
+            "雷电击", "子弹", "水牢术", "风杀阵", "豪火矢", "朗枪", "鬼灯笼", "气旋", "傀儡术", "影分身", "斩龙剑", "粽子1", "粽子2", "粽子3",
+            "扦插", "龙骨炮", "八连臭火", "水龙卷", "沸遁持续", "幻影剑", "幻影剑受击",
         };
 
         /// <summary>Registers the effect prefabs of the Resources folder: the pure effects, the summons (通灵特效脚本, 皮卡丘脚本)
@@ -146,8 +153,9 @@ namespace Start
             return 攻击特效<通灵特效脚本>(名称, 1, 动画.Select(a => B长片段(a, 0, 30, 0, 1)).ToArray());
         }
 
-        /// <summary>A scroll effect. Most only show (the bare 攻击特效脚本, 1 s, then 对象池销毁). 毒池 (4 s) and 火炎阵 (2 s) check for
-        /// foes every 0.4-0.5 s and poison / burn them (秘卷特效脚本); 死亡笔记 writes the nearest foe's name, then 死亡笔记生效.</summary>
+        /// <summary>A scroll effect, 1 s, then 对象池销毁: the attacks' clips hit once (秘卷特效脚本, B动画事件(0)), the others only show
+        /// (the bare 攻击特效脚本). 毒池 (4 s) and 火炎阵 (2 s) check for foes every 0.4-0.5 s and poison / burn them; 死亡笔记
+        /// writes the nearest foe's name, then 死亡笔记生效.</summary>
         static GameObject 秘卷预制体(string 名称, string[] 动画)
         {
             switch (名称)
@@ -162,6 +170,8 @@ namespace Start
                     return 攻击特效<秘卷特效脚本>(名称, 1, new[] { Host.Clip(名称, 1.2f, false, (4 / 60f, "B动画事件", 0), (0.3f, "播放音效", 0),
                         (0.8f, "死亡笔记生效", 0), (1.2f, "对象池销毁", 0)) }, s => 死亡笔记(s));
             }
+            if (动画.Any(秘卷攻击.Contains))
+                return 攻击特效<秘卷特效脚本>(名称, 0, 动画.Select(a => 秘卷攻击.Contains(a) ? B长片段(a, 60, 0, 0) : Host.Clip(a, 1f, false, (1f, "对象池销毁", 0))).ToArray());
             return 攻击特效<攻击特效脚本>(名称, 0, 动画.Select(a => Host.Clip(a, 1f, false, (1f, "对象池销毁", 0))).ToArray());
         }
 

@@ -200,6 +200,51 @@ namespace Game.Tests
             Assert.Empty(Host.Errors);
         }
 
+        // an attack scroll's effect hits the foe it covers once per trigger (150): 雷电击 at point-blank; used facing the foe
+        // out of its reach, it does not
+        [Fact]
+        public void AnAttackScrollHitsTheFoeItCoversAndNotOneOutOfReach()
+        {
+            var (忍战李, 八神) = Battle(2, 1, 秘卷("雷电击"));
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.K);
+            Assert.True(Host.RunUntil(() => 八神.当前血量 < 八神.总血量, 0.5f));
+            Host.Run(1f);
+            Assert.Equal(八神.总血量 - 150, 八神.当前血量);
+
+            Assert.True(Host.RunUntil(() => 忍战李.攻击状态 == "无", 3f));
+            Host.Press(KeyCode.D, 1.5f);
+            Host.Press(KeyCode.A);
+            Use(忍战李, KeyCode.K);
+            Host.Run(1.5f);
+            Assert.Equal(八神.总血量 - 150, 八神.当前血量);
+            Assert.Empty(Host.Errors);
+        }
+
+        // 怒 adds 20 % attack for the 6 s its buff shows: 普攻 does 216 instead of 180, then 180 again
+        [Fact]
+        public void RageRaisesTheAttackForTheSixSecondsItsBuffShows()
+        {
+            var (忍战李, 八神) = Battle(2, 1, 秘卷("怒"));
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.K);
+            float 开始 = Time.time;
+            int 普攻()
+            {
+                int 血量 = 八神.当前血量;
+                Use(忍战李, KeyCode.J);
+                Assert.True(Host.RunUntil(() => 八神.当前血量 < 血量, 0.5f));
+                return 血量 - 八神.当前血量;
+            }
+            Assert.Equal(216, 普攻());
+            Host.Run(5.2f - (Time.time - 开始));
+            Host.Press(KeyCode.B);
+            Assert.Equal(216, 普攻());
+            Host.Run(6.2f - (Time.time - 开始));
+            Host.Press(KeyCode.B);
+            Assert.Equal(180, 普攻());
+        }
+
         // 死亡笔记 writes the nearest foe's name, wherever he stands: 500 damage on him and an invert (its shake, 屏幕抖动("", 2),
         // is a type the shake does not know); 夜神月's strengthened note 800
         [Fact]
