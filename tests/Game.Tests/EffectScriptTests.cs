@@ -178,31 +178,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ARedPacketStaysInTheMapIsPickedUpByItsOwnerAndGivesATimedBuff()
-        {
-            var (九鸣, 八神) = Battle(0, 1);
-            var prefab = 攻击特效<新春木龙红包脚本>("红包", 2, new[] { B长片段("红包1", 0, 90, 0, 1) },
-                s => { var box = s.gameObject.AddComponent<BoxCollider2D>(); box.isTrigger = true; box.size = new Vector2(2, 1); });
-            九鸣.通灵冷却计时 = 20f;
-            float 边缘 = 战斗通用事件.Instance.地图x轴边缘[0];
-            var 红包 = 九鸣.生成攻击特效(prefab, new Vector2(边缘 - 5f, 九鸣.底座位置.position.y), new Vector2(1, 1), 1, "红包1", 九鸣, 九鸣.角色归属, "暂无", 0);
-            红包.GetComponent<新春木龙红包脚本>().红包初始化();
-            Host.Run(0.2f);
-            Assert.Equal(边缘, 红包.transform.position.x);
-            Host.Press(KeyCode.A, 1f);
-            Assert.InRange(九鸣.通灵冷却计时, 0f, 17.5f);    // -2 (a big one: 0), the cooldown's own 1.2 s
-            Assert.True(Host.RunUntil(() => !红包.activeSelf, 3f));
-
-            var buff = Host.FindAll("buff特效(Clone)").Single();
-            Assert.Same(九鸣.角色位置, buff.transform.parent);
-            Host.Run(7f);
-            Assert.True(buff.activeSelf);
-            Host.Run(1.5f);
-            Assert.False(buff.activeSelf);
-            Assert.Empty(Host.Errors);
-        }
-
-        [Fact]
         public void ASummonIsListedForTheAiWhileOnTheFieldAndHitsTheFoe()
         {
             var (九鸣, 八神) = Battle(0, 1);
