@@ -995,11 +995,14 @@ public class Character : MonoBehaviour
         }
     }
 
-    public void 吸附(Vector3 目标位置, float 时间, float 速度, bool 含纵深)
+    //以吸附速度拉向目标位置，离目标还剩吸附距离时停下
+    public void 吸附(Vector3 目标位置, float 距离, float 速度, bool 含纵深)
     {
         if (已死亡 || 受击状态 == "抓取") return;
+        Vector3 位置 = 底座位置.position;
+        float 路程 = 含纵深 ? Vector2.Distance(位置, 目标位置) : Mathf.Abs(目标位置.x - 位置.x);
         吸附目标 = 目标位置;
-        吸附计时 = 时间;
+        吸附计时 = 速度 > 0 ? Mathf.Max(0, 路程 - 距离) / 速度 : 0;
         吸附速度 = 速度;
         吸附含纵深 = 含纵深;
     }

@@ -356,6 +356,19 @@ namespace Game.Tests
             Assert.Empty(Host.Errors);
         }
 
+        // 二技能's last hit pulls the foe to 吸附距离 (0.15) short of 5 ahead (__.2.cs:404): in open field too, into 子技能一's grab
+        [Fact]
+        public void 九鸣SkillTwoPullsTheFoeIntoItsSubSkillsGrab()
+        {
+            var (九鸣, 八神) = Battle(0, 1);
+            Face();
+            Host.Press(KeyCode.I);
+            Assert.True(Host.RunUntil(() => 九鸣.组合技可接 && 九鸣.子技能一可接, 1f));
+            Host.Press(KeyCode.Q);
+            Assert.Equal("子技能一1段", 九鸣.攻击状态);
+            Assert.True(Host.RunUntil(() => 八神.抓取标志 == "九鸣子技能抓取", 1f));
+        }
+
         // 青水's prefab carries the pick-up child after "角色": walking onto one of its kunai (插标) takes it back and turns 防反 on
         [Fact]
         public void 青水PicksUpItsKunaiWithTheChildAfterItsBody()
