@@ -475,7 +475,7 @@ public class Character : MonoBehaviour
     }
 
     #region 动作接口
-    //起始帧按动画的帧数计，重置为 false 时是同一招的接续，不关可接窗口
+    //起始帧按动画的帧数计，重置为 false 时是同一招的接续，不关可接窗口，也不放开这一招抓住的目标
     public void 攻击转阶段(string 攻击状态, string 动画名, int 起始帧 = 0, bool 重置 = true)
     {
         this.攻击状态 = 攻击状态;
@@ -485,6 +485,11 @@ public class Character : MonoBehaviour
             关闭可接();
             变速解除();
             是否滞空 = false;
+            //换招时放开自己亲手抓住的目标（特效抓住的不算）
+            foreach (Character 角色 in 战斗对象缓存.当前角色列表.ToArray())
+            {
+                if (角色 && 角色.抓取者 == this && 角色.抓取锚点 == 底座位置) 角色.抓取释放();
+            }
         }
         if (角色动画)
         {

@@ -369,6 +369,26 @@ namespace Game.Tests
             Assert.True(Host.RunUntil(() => 八神.抓取标志 == "九鸣子技能抓取", 1f));
         }
 
+        // 普攻4段 holds the foe (九鸣普攻抓取, 1 s); pressing on the way it faces takes 普攻5段2, a new move that lets the hold
+        // go, so the clone's 80 and 5段2's 150 land (neither breaks that grab)
+        [Fact]
+        public void 九鸣LetsItsNormalAttackGrabGoForTheFifthStage()
+        {
+            var (九鸣, 八神) = Battle(0, 1);
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.D, 0.4f);
+            Host.Press(KeyCode.A);                              // toward the left edge, where the chain keeps the foe in reach
+            Host.KeyDown(KeyCode.J);
+            Assert.True(Host.RunUntil(() => 八神.抓取标志 == "九鸣普攻抓取", 3f));
+            Host.KeyUp(KeyCode.J);
+            Host.KeyDown(KeyCode.A);
+            Assert.True(Host.RunUntil(() => 九鸣.攻击状态 == "普攻5段2", 1f));
+            Host.KeyUp(KeyCode.A);
+            int 血量 = 八神.当前血量;
+            Assert.True(Host.RunUntil(() => 九鸣.攻击状态 == "无", 2f));
+            Assert.Equal(80 + 150, 血量 - 八神.当前血量);
+        }
+
         // 青水's prefab carries the pick-up child after "角色": walking onto one of its kunai (插标) takes it back and turns 防反 on
         [Fact]
         public void 青水PicksUpItsKunaiWithTheChildAfterItsBody()
