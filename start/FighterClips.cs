@@ -134,8 +134,8 @@ namespace Start
         /// <summary>八神's moves that show their follow-up icons: A动画事件(-1) puts the plain icons back as they end.</summary>
         static readonly string[] 八神图标复位 = { "拳技能", "腿技能", "奥义", "爆气奥义" };
 
-        /// <summary>The moves every fighter has: Character's own (秘卷/通灵 "秘卷通灵", "替身") and the spawn entrance.</summary>
-        static readonly string[] 通用招式 = { "出场", "秘卷通灵", "替身" };
+        /// <summary>The moves every fighter has: Character's own ("奥义", 秘卷/通灵 "秘卷通灵", "替身") and the spawn entrance.</summary>
+        static readonly string[] 通用招式 = { "出场", "奥义", "秘卷通灵", "替身" };
 
         /// <summary>The animator controller of the fighter with this roster name (default state "待机").</summary>
         public static RuntimeAnimatorController Controller(string 名称)

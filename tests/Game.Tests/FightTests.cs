@@ -389,6 +389,17 @@ namespace Game.Tests
             Assert.Equal(80 + 150, 血量 - 八神.当前血量);
         }
 
+        // a roster fighter without its own class (疾风佐助: the base Character) comes out of its ultimate
+        [Fact]
+        public void AFighterWithoutItsOwnClassComesOutOfItsUltimate()
+        {
+            var (佐助, 九鸣) = Battle(20, 0);
+            Host.Press(KeyCode.N);
+            Host.Press(KeyCode.O);
+            Assert.Equal(("奥义", 0), (佐助.攻击状态, 佐助.当前奥义点数));
+            Assert.True(Host.RunUntil(() => 佐助.攻击状态 == "无", 2f));
+        }
+
         // 青水's prefab carries the pick-up child after "角色": walking onto one of its kunai (插标) takes it back and turns 防反 on
         [Fact]
         public void 青水PicksUpItsKunaiWithTheChildAfterItsBody()
