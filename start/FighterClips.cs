@@ -87,6 +87,13 @@ namespace Start
             ("忍战李", "一技能3段", 88, null),    // the grab check (10) missed: the hold and the smash are left out
         };
 
+        /// <summary>Grabs whose miss has nothing to follow before the start frame their hit jumps to: a miss recovers and ends
+        /// the move once the grab's box is gone (fighter, clip, the grab's trigger, the box's frames).</summary>
+        static readonly (string 角色, string 动画, int 之后, int 帧数)[] 落空表 =
+        {
+            ("八神庵", "爆气奥义", 2, 24),       // 八神强化大招抓取命中检测: the 0.4 s grab takes airborne foes only
+        };
+
         /// <summary>Moves whose clip holds still for a while after a trigger: (fighter, clip, trigger, frames).</summary>
         static readonly (string 角色, string 动画, int 之后, int 帧数)[] 停顿表 =
         {
@@ -188,6 +195,13 @@ namespace Start
             events.Add((收招帧 / 60f, "开启可接", 0));
             if (名称 == "八神庵" && 八神图标复位.Contains(动画)) events.Add(((结束 - 1) / 60f, "A动画事件", -1));
             events.Add((结束 / 60f, "攻击结束", 0));
+            foreach (var r in 落空表.Where(r => r.角色 == 名称 && r.动画 == 动画))
+            {
+                int 落空 = 帧[Array.IndexOf(触发帧, r.之后)] + r.帧数 + 1;
+                events.Add((落空 / 60f, "开启可接", 0));
+                if (名称 == "八神庵" && 八神图标复位.Contains(动画)) events.Add(((落空 + 2 * 间隔 - 1) / 60f, "A动画事件", -1));
+                events.Add(((落空 + 2 * 间隔) / 60f, "攻击结束", 0));
+            }
             var clip = Host.Clip(动画, 结束 / 60f, false, events.ToArray());
 
             // the keyed fields: a step up at the window's start, down after its end; a Character window that 开启可接 also opens
