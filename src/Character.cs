@@ -973,12 +973,13 @@ public class Character : MonoBehaviour
         }
     }
 
+    //击飞力度是起跳速度：18 的击飞最高约 7.5，接招的对空范围（0–9）够得着
     public void 击飞(int 攻击强度, float 击飞力度, string 受击动作)
     {
         if (已死亡 || 攻击强度 < 霸体等级) return;
         被打断();
         受击状态 = "浮空";
-        下落速度 = 击飞力度 * 2.2f;
+        下落速度 = 击飞力度 * 1.6f;
         if (浮空高度 <= 0) 设置高度(0.05f);
         播放动画(受击动作);
     }
@@ -1000,7 +1001,7 @@ public class Character : MonoBehaviour
         }
     }
 
-    //以吸附速度拉向目标位置，离目标还剩吸附距离时停下
+    //以吸附速度拉向目标位置，离目标还剩吸附距离时停下；拉动取代这一击的击退
     public void 吸附(Vector3 目标位置, float 距离, float 速度, bool 含纵深)
     {
         if (已死亡 || 受击状态 == "抓取") return;
@@ -1008,6 +1009,7 @@ public class Character : MonoBehaviour
         float 路程 = 含纵深 ? Vector2.Distance(位置, 目标位置) : Mathf.Abs(目标位置.x - 位置.x);
         吸附目标 = 目标位置;
         吸附计时 = 速度 > 0 ? Mathf.Max(0, 路程 - 距离) / 速度 : 0;
+        if (吸附计时 > 0) 水平运动中 = false;
         吸附速度 = 速度;
         吸附含纵深 = 含纵深;
     }
