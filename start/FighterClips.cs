@@ -44,14 +44,16 @@ namespace Start
                 ("奥义接奥义", new[] { 0, 111, 11, 1, 1111, 2, 22 }), ("爆气奥义", new[] { 1111, 111, 1, 11, 2, 22, 3, 33, 4 }),
                 ("爆气奥义接奥义", new[] { 0, 1, 2 }),
             },
+            // 忍战李: 普攻5段's two hits come as its dash starts (the second pulls the foe 9 ahead, behind where the 11-unit dash
+            // ends and 6段 turns back to strike); 一技能3段's grab (7) comes with its 8-unit dash, not after it
             ["忍战李"] = new[]
             {
                 ("出场", new[] { 0 }), ("普攻1段", new[] { 0, 1, 2 }), ("普攻2段", new[] { 0, 1, 2, 3, 4, 5, 6 }),
                 ("普攻3段", new[] { 0, 1, 2 }), ("普攻4段", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 }),
-                ("普攻5段", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }), ("普攻6段", new[] { 0, 1, 2, 3, 5, 6, 7 }),
+                ("普攻5段", new[] { 0, 5, 1, 6, 2, 3, 4, 7, 8 }), ("普攻6段", new[] { 0, 1, 2, 3, 5, 6, 7 }),
                 ("二技能", new[] { 0, 1, 2, 3, 4, 5 }), ("二技能2", new[] { 1, 2, 3, 4, 5, 6 }), ("二技能3", new[] { 0, 1, 2 }),
                 ("一技能1段", new[] { 0, 1, 2, 3, 4 }), ("一技能2段", new[] { 0, 1, 2, 3 }),
-                ("一技能3段", new[] { 15, 0, 1, 2, 7, 8, 9, 10, 11, 12, 3, 6, 4, 5, 14, 13 }), ("一技能4段", new[] { 0, 1, 2, 3, 4 }),
+                ("一技能3段", new[] { 15, 0, 7, 1, 2, 8, 9, 10, 11, 12, 3, 6, 4, 5, 14, 13 }), ("一技能4段", new[] { 0, 1, 2, 3, 4 }),
                 ("三技能1段", new[] { 0, 1, 2, 3, 4 }), ("三技能2段", new[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 }),
                 ("三技能3段", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }), ("三技能3段2", new[] { 0, 1, 2, 3, 4, 5, 6, 7, 8 }),
                 ("三技能4段", new[] { 0, 1, 2, 3, 4 }),
@@ -85,6 +87,13 @@ namespace Start
             ("忍战李", "普攻4段", 10, 2),         // from 二技能2: the caller already vanished and hovers
             ("忍战李", "三技能3段", 13, 1),       // in the air: the caller already hovers
             ("忍战李", "一技能3段", 88, null),    // the grab check (10) missed: the hold and the smash are left out
+        };
+
+        /// <summary>Grabs whose miss has nothing to follow before the start frame their hit jumps to: a miss recovers and ends
+        /// the move once the grab's box is gone (fighter, clip, the grab's trigger, the box's frames).</summary>
+        static readonly (string 角色, string 动画, int 之后, int 帧数)[] 落空表 =
+        {
+            ("八神庵", "爆气奥义", 2, 24),       // 八神强化大招抓取命中检测: the 0.4 s grab takes airborne foes only
         };
 
         /// <summary>Moves whose clip holds still for a while after a trigger: (fighter, clip, trigger, frames).</summary>
@@ -134,8 +143,8 @@ namespace Start
         /// <summary>八神's moves that show their follow-up icons: A动画事件(-1) puts the plain icons back as they end.</summary>
         static readonly string[] 八神图标复位 = { "拳技能", "腿技能", "奥义", "爆气奥义" };
 
-        /// <summary>The moves every fighter has: Character's own (秘卷/通灵 "秘卷通灵", "替身") and the spawn entrance.</summary>
-        static readonly string[] 通用招式 = { "出场", "秘卷通灵", "替身" };
+        /// <summary>The moves every fighter has: Character's own ("奥义", 秘卷/通灵 "秘卷通灵", "替身") and the spawn entrance.</summary>
+        static readonly string[] 通用招式 = { "出场", "奥义", "秘卷通灵", "替身" };
 
         /// <summary>The animator controller of the fighter with this roster name (default state "待机").</summary>
         public static RuntimeAnimatorController Controller(string 名称)
@@ -188,6 +197,13 @@ namespace Start
             events.Add((收招帧 / 60f, "开启可接", 0));
             if (名称 == "八神庵" && 八神图标复位.Contains(动画)) events.Add(((结束 - 1) / 60f, "A动画事件", -1));
             events.Add((结束 / 60f, "攻击结束", 0));
+            foreach (var r in 落空表.Where(r => r.角色 == 名称 && r.动画 == 动画))
+            {
+                int 落空 = 帧[Array.IndexOf(触发帧, r.之后)] + r.帧数 + 1;
+                events.Add((落空 / 60f, "开启可接", 0));
+                if (名称 == "八神庵" && 八神图标复位.Contains(动画)) events.Add(((落空 + 2 * 间隔 - 1) / 60f, "A动画事件", -1));
+                events.Add(((落空 + 2 * 间隔) / 60f, "攻击结束", 0));
+            }
             var clip = Host.Clip(动画, 结束 / 60f, false, events.ToArray());
 
             // the keyed fields: a step up at the window's start, down after its end; a Character window that 开启可接 also opens

@@ -339,6 +339,50 @@ namespace Game.Tests
             Assert.Empty(Host.Errors);
         }
 
+        // 二技能's last hit pulls the foe to 吸附距离 (0.15) short of 5 ahead (__.2.cs:404): in open field too, into 子技能一's grab
+        [Fact]
+        public void 九鸣SkillTwoPullsTheFoeIntoItsSubSkillsGrab()
+        {
+            var (九鸣, 八神) = Battle(0, 1);
+            Face();
+            Host.Press(KeyCode.I);
+            Assert.True(Host.RunUntil(() => 九鸣.组合技可接 && 九鸣.子技能一可接, 1f));
+            Host.Press(KeyCode.Q);
+            Assert.Equal("子技能一1段", 九鸣.攻击状态);
+            Assert.True(Host.RunUntil(() => 八神.抓取标志 == "九鸣子技能抓取", 1f));
+        }
+
+        // 普攻4段 holds the foe (九鸣普攻抓取, 1 s); pressing on the way it faces takes 普攻5段2, a new move that lets the hold
+        // go, so the clone's 80 and 5段2's 150 land (neither breaks that grab)
+        [Fact]
+        public void 九鸣LetsItsNormalAttackGrabGoForTheFifthStage()
+        {
+            var (九鸣, 八神) = Battle(0, 1);
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.D, 0.4f);
+            Host.Press(KeyCode.A);                              // toward the left edge, where the chain keeps the foe in reach
+            Host.KeyDown(KeyCode.J);
+            Assert.True(Host.RunUntil(() => 八神.抓取标志 == "九鸣普攻抓取", 3f));
+            Host.KeyUp(KeyCode.J);
+            Host.KeyDown(KeyCode.A);
+            Assert.True(Host.RunUntil(() => 九鸣.攻击状态 == "普攻5段2", 1f));
+            Host.KeyUp(KeyCode.A);
+            int 血量 = 八神.当前血量;
+            Assert.True(Host.RunUntil(() => 九鸣.攻击状态 == "无", 2f));
+            Assert.Equal(80 + 150, 血量 - 八神.当前血量);
+        }
+
+        // a roster fighter without its own class (疾风佐助: the base Character) comes out of its ultimate
+        [Fact]
+        public void AFighterWithoutItsOwnClassComesOutOfItsUltimate()
+        {
+            var (佐助, 九鸣) = Battle(20, 0);
+            Host.Press(KeyCode.N);
+            Host.Press(KeyCode.O);
+            Assert.Equal(("奥义", 0), (佐助.攻击状态, 佐助.当前奥义点数));
+            Assert.True(Host.RunUntil(() => 佐助.攻击状态 == "无", 2f));
+        }
+
         // 青水's prefab carries the pick-up child after "角色": walking onto one of its kunai (插标) takes it back and turns 防反 on
         [Fact]
         public void 青水PicksUpItsKunaiWithTheChildAfterItsBody()
