@@ -9,7 +9,6 @@ public class 镜头跟随脚本 : MonoBehaviour
     public Vector3 跟随偏移 = new Vector3(0, 3f, 0);
 
     [Header("镜头范围")]
-    public float 水平边缘 = 15f;  //地图水平边缘，镜头画面不超出；战斗中按战斗的地图x轴边缘
     public float 上边缘 = 5f;     //镜头中心的上下限
     public float 下边缘 = 5f;
 
@@ -27,10 +26,9 @@ public class 镜头跟随脚本 : MonoBehaviour
         跟随目标 = 目标;
     }
 
-    //镜头大小由调用方自己设给相机；范围按相机当时的真实视野计算
+    //镜头大小由调用方自己设给相机，水平边缘是战斗的地图x轴边缘：水平范围按这两者的实际值算
     public void 重设镜头范围(float 镜头大小, float 水平边缘, float 上边缘, float 下边缘)
     {
-        this.水平边缘 = 水平边缘;
         this.上边缘 = 上边缘;
         this.下边缘 = 下边缘;
     }
@@ -53,8 +51,8 @@ public class 镜头跟随脚本 : MonoBehaviour
         }
         Vector3 目标位置 = transform.position;
         float 速度 = 跟随速度;
-        float 边缘 = 战斗通用事件.Instance != null ? 战斗通用事件.Instance.地图x轴边缘[1] : 水平边缘;
-        float 水平限制 = Mathf.Max(0, 边缘 - 镜头.orthographicSize * 镜头.pixelWidth / 镜头.pixelHeight);
+        //画面不超出地图水平边缘
+        float 水平限制 = Mathf.Max(0, 战斗通用事件.Instance.地图x轴边缘[1] - 镜头.orthographicSize * 镜头.pixelWidth / 镜头.pixelHeight);
         float 上限 = 上边缘;
         float 下限 = -下边缘;
         if (镜头特写时间 > 0)
