@@ -11,13 +11,11 @@ public class 秘卷特效脚本 : 攻击特效脚本
 
     protected override void B动画事件(int 触发帧)
     {
-        //死亡笔记：写下最近的敌人，之后动画事件在他身上生效
-        if (GetComponent<死亡笔记攻击脚本>())
+        if (写下死亡笔记())
         {
-            GetComponent<死亡笔记攻击脚本>().绑定角色 = 绑定角色;
-            GetComponent<死亡笔记攻击脚本>().命中目标 = 绑定角色.追踪最近敌方();
+            return;
         }
-        else if (负面效果类型 != "暂无")
+        if (负面效果类型 != "暂无")
         {
             生成攻击框(new Vector2(特效底座.transform.position.x, 特效底座.transform.position.y), "跟随底座", 检测范围, "秘卷", 绑定角色, this,
                 new float[] { 0f, 3f }, 0.2f, 0, 0, "暂无", "检测", 0f, "", "检测", 0f, "", "检测", 0f, "", "暂无", 0f, "", "",
@@ -26,9 +24,7 @@ public class 秘卷特效脚本 : 攻击特效脚本
         //其余攻击秘卷：每个触发帧在特效所在处造成一次秘卷伤害
         else
         {
-            生成攻击框(new Vector2(特效底座.transform.position.x, 特效底座.transform.position.y), "跟随底座", 检测范围, "秘卷", 绑定角色, this,
-                new float[] { 0f, 10f }, 0.2f, 150, 1, "秘卷", "击飞", 10f, "空中受击1", "击飞", 10f, "空中受击1", "击飞", 10f, "空中受击1", "暂无", 0f, "受击动作", "",
-                "水平击退", 1, 1, 15f, 8f, "暂无", 0f, 0f, 0f, 0.1f, 0f, "单次", 2, 1, "打击", 1, "暂无", "暂无");
+            普通一击(new Vector2(特效底座.transform.position.x, 特效底座.transform.position.y), 检测范围, "秘卷", "暂无");
         }
     }
 

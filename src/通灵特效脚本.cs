@@ -24,15 +24,10 @@ public class 通灵特效脚本 : 攻击特效脚本
     {
         播放音效(0);
         战斗通用事件.Instance.屏幕抖动("单次", 2);
-        生成攻击框(new Vector2(特效底座.transform.position.x + 3f * 攻击方向, 特效底座.transform.position.y), "跟随底座", new Vector2(10f, 2.5f), "通灵", 绑定角色, this,
-            new float[] { 0f, 10f }, 0.2f, 150, 1, "通灵", "击飞", 10f, "空中受击1", "击飞", 10f, "空中受击1", "击飞", 10f, "空中受击1", "暂无", 0f, "受击动作", "",
-            "水平击退", 1, 1, 15f, 8f, "暂无", 0f, 0f, 0f, 0.1f, 0f, "单次", 2, 1, "打击", 1, "暂无", 负面效果类型 != "暂无" ? "负面效果" : "暂无");
-        //夜神月：在最近的敌人身上写下名字，之后动画事件生效
-        if (GetComponent<死亡笔记攻击脚本>())
-        {
-            GetComponent<死亡笔记攻击脚本>().绑定角色 = 绑定角色;
-            GetComponent<死亡笔记攻击脚本>().命中目标 = 绑定角色.追踪最近敌方();
-        }
+        普通一击(new Vector2(特效底座.transform.position.x + 3f * 攻击方向, 特效底座.transform.position.y), new Vector2(10f, 2.5f), "通灵",
+            负面效果类型 != "暂无" ? "负面效果" : "暂无");
+        //夜神月
+        写下死亡笔记();
         //新春木龙：最后一击撒下三个红包，只有召唤者能捡
         if (特效动画.GetCurrentAnimatorClipInfo(0)[0].clip.name == "新春木龙" && 触发帧 == 1)
         {
