@@ -194,15 +194,18 @@ namespace Start
             int 收招帧 = 提前.Count > 0 ? 帧[提前[0]] + 3 : 末 + 间隔;
             int 结束 = Math.Max(收招帧, 末) + 2 * 间隔;
             var events = 触发帧.Select((k, i) => (帧[i] / 60f, "A动画事件", k)).ToList();
-            events.Add((收招帧 / 60f, "开启可接", 0));
-            if (名称 == "八神庵" && 八神图标复位.Contains(动画)) events.Add(((结束 - 1) / 60f, "A动画事件", -1));
-            events.Add((结束 / 60f, "攻击结束", 0));
+            // the recovery: the window opens, then the move ends (八神 puts its plain icons back just before)
+            void 收招事件(int 可接帧, int 结束帧)
+            {
+                events.Add((可接帧 / 60f, "开启可接", 0));
+                if (名称 == "八神庵" && 八神图标复位.Contains(动画)) events.Add(((结束帧 - 1) / 60f, "A动画事件", -1));
+                events.Add((结束帧 / 60f, "攻击结束", 0));
+            }
+            收招事件(收招帧, 结束);
             foreach (var r in 落空表.Where(r => r.角色 == 名称 && r.动画 == 动画))
             {
                 int 落空 = 帧[Array.IndexOf(触发帧, r.之后)] + r.帧数 + 1;
-                events.Add((落空 / 60f, "开启可接", 0));
-                if (名称 == "八神庵" && 八神图标复位.Contains(动画)) events.Add(((落空 + 2 * 间隔 - 1) / 60f, "A动画事件", -1));
-                events.Add(((落空 + 2 * 间隔) / 60f, "攻击结束", 0));
+                收招事件(落空, 落空 + 2 * 间隔);
             }
             var clip = Host.Clip(动画, 结束 / 60f, false, events.ToArray());
 
