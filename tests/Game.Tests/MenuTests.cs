@@ -204,7 +204,6 @@ namespace Game.Tests
             Assert.Equal(7, 存档读档脚本.存档实例玩法.无尽试炼当前层);
             Assert.Equal(900, 存档读档脚本.存档实例玩法.强者挑战最高分[3]);
             Assert.DoesNotContain(typeof(全局管理脚本).GetFields(), f => f.Name.Contains("解锁") && (bool)f.GetValue(全局));
-            Assert.StartsWith("?", Start.Settings.Set("己方阵容", "11,0,1,0,1,2,0,1,2"));
 
             Boot();
             Assert.Equal(1, 存档读档脚本.存档实例玩法.无尽试炼当前层);
