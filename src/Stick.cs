@@ -11,7 +11,7 @@ public enum E_摇杆移动模式
 /// Joystick built on ScrollRect: the content rect is the knob, clamped to radius m around the
 /// centre.
 /// </summary>
-public class Stick : ScrollRect, IPointerUpHandler, IDragHandler
+public class Stick : ScrollRect, IPointerDownHandler, IPointerUpHandler, IDragHandler
 {
 
     public E_摇杆移动模式 摇杆模式;
@@ -57,6 +57,12 @@ public class Stick : ScrollRect, IPointerUpHandler, IDragHandler
     {
         base.OnDrag(e);
         更新摇杆(e);
+    }
+
+    // Taking the press is what sends the lift here, so a tap that starts no drag still recentres the
+    // knob.
+    public void OnPointerDown(PointerEventData eventData)
+    {
     }
 
     public void OnPointerUp(PointerEventData eventData)

@@ -75,6 +75,11 @@ namespace Start
                     Host.Drag(target, new Vector2(Num(a[2]), Num(a[3])), a.Length > 4 ? Num(a[4]) : Host.FrameTime, () => Show(screen));
                     Host.Frame();
                     break;
+                case "tap":
+                    var pressed = Host.Find(a[1]) ?? throw new ArgumentException("no object named " + a[1]);
+                    Host.Tap(pressed, new Vector2(Num(a[2]), Num(a[3])), a.Length > 4 ? Num(a[4]) : Host.FrameTime);
+                    Host.Frame();
+                    break;
                 case "load":
                     Host.LoadScene(a[1]);
                     Host.Frame();

@@ -140,8 +140,26 @@ namespace UnityEngine
             foreach (var h in target.GetComponents<IDragHandler>()) h.OnDrag(e);
             Run(Math.Max(holdSeconds, FrameTime));
             whileHeld?.Invoke();
-            foreach (var h in target.GetComponents<IPointerUpHandler>()) h.OnPointerUp(e);
+            Lift(target, e);
             foreach (var h in target.GetComponents<IEndDragHandler>()) h.OnEndDrag(e);
+        }
+
+        /// <summary>A pointer pressed at offset from the object's centre, held, then lifted without moving (no drag begins).</summary>
+        public static void Tap(GameObject target, Vector2 offset, float holdSeconds = 0f)
+        {
+            Vector2 at = (Vector2)target.transform.position + offset;
+            var e = new PointerEventData { position = at, pressPosition = at };
+            foreach (var h in target.GetComponents<IPointerDownHandler>()) h.OnPointerDown(e);
+            foreach (var h in target.GetComponents<IInitializePotentialDragHandler>()) h.OnInitializePotentialDrag(e);
+            Run(Math.Max(holdSeconds, FrameTime));
+            Lift(target, e);
+        }
+
+        // The lift goes, as in the engine, only to an object that took the press: one with a pointer-down or click handler.
+        static void Lift(GameObject target, PointerEventData e)
+        {
+            if (target.GetComponents<IPointerDownHandler>().Length == 0 && target.GetComponents<IPointerClickHandler>().Length == 0) return;
+            foreach (var h in target.GetComponents<IPointerUpHandler>()) h.OnPointerUp(e);
         }
 
         /// <summary>Sends an animation event to the scripts on the object, as a clip would.</summary>

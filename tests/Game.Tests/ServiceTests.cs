@@ -63,6 +63,10 @@ namespace Game.Tests
                 Assert.Equal(1, 摇杆.摇杆水平方向);
             });
             Host.Drag(摇杆.gameObject, new Vector2(-60, -12), 0.1f, () => Assert.Equal(new Vector2(-1, -0.3f), 摇杆.摇杆方向));
+
+            // a tap off the centre that starts no drag also recentres it when lifted
+            Host.Tap(摇杆.gameObject, new Vector2(30, 40), 0.1f);
+            Assert.Equal(Vector2.zero, 摇杆.摇杆方向);
         }
 
         [Fact]
