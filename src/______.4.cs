@@ -86,7 +86,8 @@ public class 人机控制脚本 : MonoBehaviour
     {
         // A difficulty change made at runtime reapplies the tuning and clears every timer, the
         // pending delayed action and the edge flags. Without the reset, timers sized for the old
-        // difficulty would keep running.
+        // difficulty would keep running. The summon dodge is cleared too, since only 困难 and up
+        // check it again.
         if (人机难度 != 上一次难度)
         {
             上一次难度 = 人机难度;
@@ -96,6 +97,7 @@ public class 人机控制脚本 : MonoBehaviour
             替身判定计时 = 0f;
             待释放计时 = 0f;
             待释放动作 = E_待释放动作.无;
+            是否躲避通灵 = false;
             清空边缘脱离状态();
         }
 

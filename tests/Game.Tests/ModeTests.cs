@@ -110,6 +110,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnAiDodgingASummonStopsWhenItsDifficultyIsLowered()
+        {
+            var (九鸣, 八神) = World.TestBattle(0, 1);
+            Host.Press(KeyCode.X);
+            Host.Press(KeyCode.B);
+            Host.Press(KeyCode.L);
+            var 人机 = 八神.GetComponent<人机控制脚本>();
+            Assert.True(Host.RunUntil(() => 人机.是否躲避通灵, 1f));
+            人机.人机难度 = E_人机难度.一般;
+            Host.Frame();
+            Assert.False(人机.是否躲避通灵);
+        }
+
+        [Fact]
         public void TheTestModeKeysHealToggleTheAiFreezeAndStepPoseSwitchTheLayoutAndChangeTheMap()
         {
             var 全局 = Battle("玩法模式=测试模式", "演练模式地图序号=1");
