@@ -557,19 +557,19 @@ public class 显示UI脚本 : MonoBehaviour
             if(序号 == 1) 
             {
                 己方子技能一图标.gameObject.SetActive(false);
-                己方子技能一图标.gameObject.GetComponentInChildren<手机按键脚本>().是否按下 = false;
+                己方子技能一图标.gameObject.GetComponentInChildren<手机按键脚本>(true).是否按下 = false;
             }
             else if(序号 == 2)
             {
                 己方子技能二图标.gameObject.SetActive(false);
-                己方子技能二图标.gameObject.GetComponentInChildren<手机按键脚本>().是否按下 = false;
+                己方子技能二图标.gameObject.GetComponentInChildren<手机按键脚本>(true).是否按下 = false;
             }
             else
             {
                 己方子技能一图标.gameObject.SetActive(false);
-                己方子技能一图标.gameObject.GetComponentInChildren<手机按键脚本>().是否按下 = false;
+                己方子技能一图标.gameObject.GetComponentInChildren<手机按键脚本>(true).是否按下 = false;
                 己方子技能二图标.gameObject.SetActive(false);
-                己方子技能二图标.gameObject.GetComponentInChildren<手机按键脚本>().是否按下 = false;
+                己方子技能二图标.gameObject.GetComponentInChildren<手机按键脚本>(true).是否按下 = false;
             }
         }
         else if (控制方 == "敌方" && 绑定角色 == 敌方角色)
@@ -577,19 +577,19 @@ public class 显示UI脚本 : MonoBehaviour
             if (序号 == 1)
             {
                 敌方子技能一图标.gameObject.SetActive(false);
-                敌方子技能一图标.gameObject.GetComponentInChildren<手机按键脚本>().是否按下 = false;
+                敌方子技能一图标.gameObject.GetComponentInChildren<手机按键脚本>(true).是否按下 = false;
             }
             else if (序号 == 2)
             {
                 敌方子技能二图标.gameObject.SetActive(false);
-                敌方子技能二图标.gameObject.GetComponentInChildren<手机按键脚本>().是否按下 = false;
+                敌方子技能二图标.gameObject.GetComponentInChildren<手机按键脚本>(true).是否按下 = false;
             }
             else
             {
                 敌方子技能一图标.gameObject.SetActive(false);
-                敌方子技能一图标.gameObject.GetComponentInChildren<手机按键脚本>().是否按下 = false;
+                敌方子技能一图标.gameObject.GetComponentInChildren<手机按键脚本>(true).是否按下 = false;
                 敌方子技能二图标.gameObject.SetActive(false);
-                敌方子技能二图标.gameObject.GetComponentInChildren<手机按键脚本>().是否按下 = false;
+                敌方子技能二图标.gameObject.GetComponentInChildren<手机按键脚本>(true).是否按下 = false;
             }
         }
     }
