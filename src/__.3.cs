@@ -48,7 +48,7 @@ public class 残影 : MonoBehaviour
             SpriteRenderer sr0 = node.AddComponent<SpriteRenderer>();
             node.transform.position = sr.transform.position;
             node.transform.eulerAngles = sr.transform.eulerAngles;
-            node.transform.localScale = sr.transform.localScale;
+            node.transform.localScale = sr.transform.lossyScale;
             sr0.sprite = sr.sprite;
             sr0.sortingLayerName = sr.sortingLayerName;
             // One order below the source so the copy draws behind the character.

@@ -794,6 +794,10 @@ public class 显示UI脚本 : MonoBehaviour
                     {
                         己方奥义冷却文本.text = Mathf.Ceil(己方角色.奥义冷却计时).ToString();
                     }
+                    else
+                    {
+                        己方奥义冷却文本.text = "";
+                    }
                 }                
             }
             else
@@ -951,6 +955,10 @@ public class 显示UI脚本 : MonoBehaviour
                     if (敌方角色.奥义冷却计时 > 0)
                     {
                         敌方奥义冷却文本.text = Mathf.Ceil(敌方角色.奥义冷却计时).ToString();
+                    }
+                    else
+                    {
+                        敌方奥义冷却文本.text = "";
                     }
                 }               
             }

@@ -523,8 +523,8 @@ public partial class 战斗通用事件 : MonoBehaviour   //储存项目各处�
         角色.GetComponentInChildren<Character>().攻击状态 = "出场";
         角色.GetComponentInChildren<Animator>().Play("出场");
         角色.GetComponentInChildren<人机控制脚本>().人机难度 = E_人机难度.困难;
-        角色.GetComponentInChildren<Character>().绑定秘卷 = 预制体池.Instance.秘卷池.角色信息[全局管理脚本.Instance.敌方阵容[3]].图标名称;
-        角色.GetComponentInChildren<Character>().绑定通灵 = 预制体池.Instance.通灵池.角色信息[全局管理脚本.Instance.敌方阵容[6]].图标名称;
+        角色.GetComponentInChildren<Character>().绑定秘卷 = 预制体池.Instance.秘卷池.角色信息[全局管理脚本.Instance.敌方阵容[3 + 全局管理脚本.Instance.双方当前登场位[1]]].图标名称;
+        角色.GetComponentInChildren<Character>().绑定通灵 = 预制体池.Instance.通灵池.角色信息[全局管理脚本.Instance.敌方阵容[6 + 全局管理脚本.Instance.双方当前登场位[1]]].图标名称;
 
         显示UI脚本.Instance.秘卷通灵图标更新(
         角色.GetComponentInChildren<Character>(),
