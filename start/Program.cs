@@ -71,13 +71,12 @@ namespace Start
                     Host.Frame();
                     break;
                 case "drag":
-                    var target = Host.Find(a[1]) ?? throw new ArgumentException("no object named " + a[1]);
-                    Host.Drag(target, new Vector2(Num(a[2]), Num(a[3])), a.Length > 4 ? Num(a[4]) : Host.FrameTime, () => Show(screen));
-                    Host.Frame();
-                    break;
                 case "tap":
-                    var pressed = Host.Find(a[1]) ?? throw new ArgumentException("no object named " + a[1]);
-                    Host.Tap(pressed, new Vector2(Num(a[2]), Num(a[3])), a.Length > 4 ? Num(a[4]) : Host.FrameTime);
+                    var target = Host.Find(a[1]) ?? throw new ArgumentException("no object named " + a[1]);
+                    var offset = new Vector2(Num(a[2]), Num(a[3]));
+                    float hold = a.Length > 4 ? Num(a[4]) : Host.FrameTime;
+                    if (a[0] == "drag") Host.Drag(target, offset, hold, () => Show(screen));
+                    else Host.Tap(target, offset, hold);
                     Host.Frame();
                     break;
                 case "load":

@@ -132,9 +132,7 @@ namespace UnityEngine
         public static void Drag(GameObject target, Vector2 offset, float holdSeconds = 0f, Action whileHeld = null)
         {
             Vector2 start = target.transform.position;
-            var e = new PointerEventData { position = start, pressPosition = start };
-            foreach (var h in target.GetComponents<IPointerDownHandler>()) h.OnPointerDown(e);
-            foreach (var h in target.GetComponents<IInitializePotentialDragHandler>()) h.OnInitializePotentialDrag(e);
+            var e = PressAt(target, start);
             foreach (var h in target.GetComponents<IBeginDragHandler>()) h.OnBeginDrag(e);
             e = new PointerEventData { position = start + offset, pressPosition = start, delta = offset };
             foreach (var h in target.GetComponents<IDragHandler>()) h.OnDrag(e);
@@ -147,12 +145,18 @@ namespace UnityEngine
         /// <summary>A pointer pressed at offset from the object's centre, held, then lifted without moving (no drag begins).</summary>
         public static void Tap(GameObject target, Vector2 offset, float holdSeconds = 0f)
         {
-            Vector2 at = (Vector2)target.transform.position + offset;
+            var e = PressAt(target, (Vector2)target.transform.position + offset);
+            Run(Math.Max(holdSeconds, FrameTime));
+            Lift(target, e);
+        }
+
+        // The pointer goes down on the object at that point: the press, then the set-up of a possible drag.
+        static PointerEventData PressAt(GameObject target, Vector2 at)
+        {
             var e = new PointerEventData { position = at, pressPosition = at };
             foreach (var h in target.GetComponents<IPointerDownHandler>()) h.OnPointerDown(e);
             foreach (var h in target.GetComponents<IInitializePotentialDragHandler>()) h.OnInitializePotentialDrag(e);
-            Run(Math.Max(holdSeconds, FrameTime));
-            Lift(target, e);
+            return e;
         }
 
         // The lift goes, as in the engine, only to an object that took the press: one with a pointer-down or click handler.
