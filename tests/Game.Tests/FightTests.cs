@@ -339,7 +339,7 @@ namespace Game.Tests
             Assert.Empty(Host.Errors);
         }
 
-        // 二技能's last hit pulls the foe to 吸附距离 (0.15) short of 5 ahead (__.2.cs:404): in open field too, into 子技能一's grab
+        // 二技能's last hit pulls the foe to 吸附距离 (0.15) short of 5 ahead (九鸣.cs:404): in open field too, into 子技能一's grab
         [Fact]
         public void 九鸣SkillTwoPullsTheFoeIntoItsSubSkillsGrab()
         {
