@@ -66,9 +66,9 @@ public class 忍战李 : Character
 	protected override void Update()
 	{
 		base.Update();
-		int 技能图标1 = ((一技能3段可接计时 > 0f) ? 5 : ((一技能2段可接计时 > 0f) ? 4 : 0));
-		int 技能图标2 = ((三技能3段可接计时 > 0f) ? 7 : ((!(三技能2段可接计时 > 0f)) ? 2 : 6));
-		显示UI脚本.Instance.技能图标更新(this, 角色控制方, 技能图标[技能图标1], 技能图标[1], 技能图标[技能图标2]);
+		int 一技能图标序号 = ((一技能3段可接计时 > 0f) ? 5 : ((一技能2段可接计时 > 0f) ? 4 : 0));
+		int 三技能图标序号 = ((三技能3段可接计时 > 0f) ? 7 : ((三技能2段可接计时 > 0f) ? 6 : 2));
+		显示UI脚本.Instance.技能图标更新(this, 角色控制方, 技能图标[一技能图标序号], 技能图标[1], 技能图标[三技能图标序号]);
 		if (!是否强化 && 当前能量 >= 总能量 && 受击状态 == "无")
 		{
 			播放音效(26);
@@ -89,7 +89,7 @@ public class 忍战李 : Character
 			if (当前能量 <= 0f)
 			{
 				是否强化 = false;
-				if ((bool)强化滤镜)
+				if (强化滤镜)
 				{
 					强化滤镜.特效转阶段();
 				}
@@ -116,7 +116,7 @@ public class 忍战李 : Character
 		else
 		{
 			滤镜时间 = 0f;
-			if ((bool)滤镜)
+			if (滤镜)
 			{
 				滤镜.特效转阶段();
 				滤镜 = null;
@@ -171,7 +171,7 @@ public class 忍战李 : Character
 		}
 		else
 		{
-			if (攻击状态 == "普攻4段" && 普攻可接 && (bool)普攻命中)
+			if (攻击状态 == "普攻4段" && 普攻可接 && 普攻命中)
 			{
 				普攻可接 = false;
 				攻击转阶段("普攻5段", "普攻5段");
@@ -419,7 +419,7 @@ public class 忍战李 : Character
 			switch (触发帧)
 			{
 			case 0:
-				if ((bool)普攻命中)
+				if (普攻命中)
 				{
 					if (普攻命中.无敌持续计时 < 0f && ((攻击方向.x > 0f && 普攻命中.底座位置.position.x >= 底座位置.position.x) || (攻击方向.x < 0f && 普攻命中.底座位置.position.x <= 底座位置.position.x)))
 					{
@@ -730,7 +730,7 @@ public class 忍战李 : Character
 			case 12:
 				if (是否强化)
 				{
-					if ((bool)滤镜)
+					if (滤镜)
 					{
 						滤镜.特效转阶段();
 					}
@@ -739,7 +739,7 @@ public class 忍战李 : Character
 				}
 				break;
 			case 13:
-				if (是否强化 && (bool)滤镜)
+				if (是否强化 && 滤镜)
 				{
 					滤镜.特效转阶段();
 					滤镜 = null;
@@ -766,40 +766,40 @@ public class 忍战李 : Character
 			case 2:
 			{
 				一技能追踪敌方 = null;
-				float num = Mathf.Max(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 17f);
-				float num2 = Mathf.Min(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 17f);
+				float 追踪范围右端 = Mathf.Max(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 17f);
+				float 追踪范围左端 = Mathf.Min(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 17f);
 				if (角色归属 == "己方")
 				{
-					Character[] array = UnityEngine.Object.FindObjectsOfType<Character>();
-					for (int i = 0; i < array.Count(); i++)
+					Character[] 所有角色 = UnityEngine.Object.FindObjectsOfType<Character>();
+					for (int i = 0; i < 所有角色.Count(); i++)
 					{
-						if (array[i].角色归属 == "敌方" && num2 <= array[i].底座位置.position.x && num >= array[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - array[i].底座位置.position.y) < 1.5f)
+						if (所有角色[i].角色归属 == "敌方" && 追踪范围左端 <= 所有角色[i].底座位置.position.x && 追踪范围右端 >= 所有角色[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - 所有角色[i].底座位置.position.y) < 1.5f)
 						{
-							一技能追踪敌方 = array[i];
+							一技能追踪敌方 = 所有角色[i];
 							break;
 						}
 					}
 				}
 				else if (角色归属 == "敌方")
 				{
-					Character[] array2 = UnityEngine.Object.FindObjectsOfType<Character>();
-					for (int i = 0; i < array2.Count(); i++)
+					Character[] 所有角色 = UnityEngine.Object.FindObjectsOfType<Character>();
+					for (int i = 0; i < 所有角色.Count(); i++)
 					{
-						if (array2[i].角色归属 == "己方" && num2 <= array2[i].底座位置.position.x && num >= array2[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - array2[i].底座位置.position.y) < 1.5f)
+						if (所有角色[i].角色归属 == "己方" && 追踪范围左端 <= 所有角色[i].底座位置.position.x && 追踪范围右端 >= 所有角色[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - 所有角色[i].底座位置.position.y) < 1.5f)
 						{
-							一技能追踪敌方 = array2[i];
+							一技能追踪敌方 = 所有角色[i];
 							break;
 						}
 					}
 				}
-				if ((bool)一技能追踪敌方)
+				if (一技能追踪敌方)
 				{
 					一技能追踪敌方.卡肉(0.5f);
 				}
 				break;
 			}
 			case 3:
-				if ((bool)一技能追踪敌方)
+				if (一技能追踪敌方)
 				{
 					if (一技能追踪敌方.攻击方向.x == 1f)
 					{
@@ -937,40 +937,40 @@ public class 忍战李 : Character
 			case 2:
 			{
 				一技能追踪敌方 = null;
-				float num = Mathf.Max(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 17f);
-				float num2 = Mathf.Min(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 17f);
+				float 追踪范围右端 = Mathf.Max(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 17f);
+				float 追踪范围左端 = Mathf.Min(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 17f);
 				if (角色归属 == "己方")
 				{
-					Character[] array = UnityEngine.Object.FindObjectsOfType<Character>();
-					for (int i = 0; i < array.Count(); i++)
+					Character[] 所有角色 = UnityEngine.Object.FindObjectsOfType<Character>();
+					for (int i = 0; i < 所有角色.Count(); i++)
 					{
-						if (array[i].角色归属 == "敌方" && num2 <= array[i].底座位置.position.x && num >= array[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - array[i].底座位置.position.y) < 1.5f)
+						if (所有角色[i].角色归属 == "敌方" && 追踪范围左端 <= 所有角色[i].底座位置.position.x && 追踪范围右端 >= 所有角色[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - 所有角色[i].底座位置.position.y) < 1.5f)
 						{
-							一技能追踪敌方 = array[i];
+							一技能追踪敌方 = 所有角色[i];
 							break;
 						}
 					}
 				}
 				else if (角色归属 == "敌方")
 				{
-					Character[] array2 = UnityEngine.Object.FindObjectsOfType<Character>();
-					for (int i = 0; i < array2.Count(); i++)
+					Character[] 所有角色 = UnityEngine.Object.FindObjectsOfType<Character>();
+					for (int i = 0; i < 所有角色.Count(); i++)
 					{
-						if (array2[i].角色归属 == "己方" && num2 <= array2[i].底座位置.position.x && num >= array2[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - array2[i].底座位置.position.y) < 1.5f)
+						if (所有角色[i].角色归属 == "己方" && 追踪范围左端 <= 所有角色[i].底座位置.position.x && 追踪范围右端 >= 所有角色[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - 所有角色[i].底座位置.position.y) < 1.5f)
 						{
-							一技能追踪敌方 = array2[i];
+							一技能追踪敌方 = 所有角色[i];
 							break;
 						}
 					}
 				}
-				if ((bool)一技能追踪敌方)
+				if (一技能追踪敌方)
 				{
 					一技能追踪敌方.卡肉(0.3f);
 				}
 				break;
 			}
 			case 3:
-				if ((bool)一技能追踪敌方)
+				if (一技能追踪敌方)
 				{
 					底座位置.position = new Vector3(一技能追踪敌方.底座位置.position.x - 1f * 攻击方向.x, 底座位置.position.y, 0f);
 				}
@@ -1006,42 +1006,42 @@ public class 忍战李 : Character
 			{
 				奥义命中 = false;
 				一技能追踪敌方 = null;
-				float num = Mathf.Max(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 7f);
-				float num2 = Mathf.Min(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 7f);
-				Debug.Log(num);
-				Debug.Log(num2);
+				float 追踪范围右端 = Mathf.Max(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 7f);
+				float 追踪范围左端 = Mathf.Min(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 7f);
+				Debug.Log(追踪范围右端);
+				Debug.Log(追踪范围左端);
 				if (角色归属 == "己方")
 				{
-					Character[] array = UnityEngine.Object.FindObjectsOfType<Character>();
-					for (int i = 0; i < array.Count(); i++)
+					Character[] 所有角色 = UnityEngine.Object.FindObjectsOfType<Character>();
+					for (int i = 0; i < 所有角色.Count(); i++)
 					{
-						if (array[i].角色归属 == "敌方" && num2 <= array[i].底座位置.position.x && num >= array[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - array[i].底座位置.position.y) < 3f)
+						if (所有角色[i].角色归属 == "敌方" && 追踪范围左端 <= 所有角色[i].底座位置.position.x && 追踪范围右端 >= 所有角色[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - 所有角色[i].底座位置.position.y) < 3f)
 						{
-							一技能追踪敌方 = array[i];
+							一技能追踪敌方 = 所有角色[i];
 							break;
 						}
 					}
 				}
 				else if (角色归属 == "敌方")
 				{
-					Character[] array2 = UnityEngine.Object.FindObjectsOfType<Character>();
-					for (int i = 0; i < array2.Count(); i++)
+					Character[] 所有角色 = UnityEngine.Object.FindObjectsOfType<Character>();
+					for (int i = 0; i < 所有角色.Count(); i++)
 					{
-						if (array2[i].角色归属 == "己方" && num2 <= array2[i].底座位置.position.x && num >= array2[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - array2[i].底座位置.position.y) < 3f)
+						if (所有角色[i].角色归属 == "己方" && 追踪范围左端 <= 所有角色[i].底座位置.position.x && 追踪范围右端 >= 所有角色[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - 所有角色[i].底座位置.position.y) < 3f)
 						{
-							一技能追踪敌方 = array2[i];
+							一技能追踪敌方 = 所有角色[i];
 							break;
 						}
 					}
 				}
-				if ((bool)一技能追踪敌方)
+				if (一技能追踪敌方)
 				{
 					一技能追踪敌方.卡肉(0.3f);
 				}
 				break;
 			}
 			case 2:
-				if ((bool)一技能追踪敌方)
+				if (一技能追踪敌方)
 				{
 					底座位置.position = new Vector3(一技能追踪敌方.底座位置.position.x - 2f * 攻击方向.x, 底座位置.position.y, 0f);
 				}
@@ -1096,7 +1096,7 @@ public class 忍战李 : Character
 		}
 		else
 		{
-			if (!(当前动画名 == "奥义2"))
+			if (当前动画名 != "奥义2")
 			{
 				return;
 			}
@@ -1111,42 +1111,42 @@ public class 忍战李 : Character
 			{
 				奥义命中 = false;
 				一技能追踪敌方 = null;
-				float num = Mathf.Max(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 7f);
-				float num2 = Mathf.Min(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 7f);
-				Debug.Log(num);
-				Debug.Log(num2);
+				float 追踪范围右端 = Mathf.Max(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 7f);
+				float 追踪范围左端 = Mathf.Min(底座位置.position.x + 攻击方向.x * -0.5f, 底座位置.position.x + 攻击方向.x * 7f);
+				Debug.Log(追踪范围右端);
+				Debug.Log(追踪范围左端);
 				if (角色归属 == "己方")
 				{
-					Character[] array = UnityEngine.Object.FindObjectsOfType<Character>();
-					for (int i = 0; i < array.Count(); i++)
+					Character[] 所有角色 = UnityEngine.Object.FindObjectsOfType<Character>();
+					for (int i = 0; i < 所有角色.Count(); i++)
 					{
-						if (array[i].角色归属 == "敌方" && num2 <= array[i].底座位置.position.x && num >= array[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - array[i].底座位置.position.y) < 3f)
+						if (所有角色[i].角色归属 == "敌方" && 追踪范围左端 <= 所有角色[i].底座位置.position.x && 追踪范围右端 >= 所有角色[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - 所有角色[i].底座位置.position.y) < 3f)
 						{
-							一技能追踪敌方 = array[i];
+							一技能追踪敌方 = 所有角色[i];
 							break;
 						}
 					}
 				}
 				else if (角色归属 == "敌方")
 				{
-					Character[] array2 = UnityEngine.Object.FindObjectsOfType<Character>();
-					for (int i = 0; i < array2.Count(); i++)
+					Character[] 所有角色 = UnityEngine.Object.FindObjectsOfType<Character>();
+					for (int i = 0; i < 所有角色.Count(); i++)
 					{
-						if (array2[i].角色归属 == "己方" && num2 <= array2[i].底座位置.position.x && num >= array2[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - array2[i].底座位置.position.y) < 3f)
+						if (所有角色[i].角色归属 == "己方" && 追踪范围左端 <= 所有角色[i].底座位置.position.x && 追踪范围右端 >= 所有角色[i].底座位置.position.x && Mathf.Abs(底座位置.position.y - 所有角色[i].底座位置.position.y) < 3f)
 						{
-							一技能追踪敌方 = array2[i];
+							一技能追踪敌方 = 所有角色[i];
 							break;
 						}
 					}
 				}
-				if ((bool)一技能追踪敌方)
+				if (一技能追踪敌方)
 				{
 					一技能追踪敌方.卡肉(0.3f);
 				}
 				break;
 			}
 			case 2:
-				if ((bool)一技能追踪敌方)
+				if (一技能追踪敌方)
 				{
 					底座位置.position = new Vector3(一技能追踪敌方.底座位置.position.x - 2f * 攻击方向.x, 底座位置.position.y, 0f);
 				}
@@ -1223,8 +1223,7 @@ public class 忍战李 : Character
 		{
 			return;
 		}
-		string text = 当前动画名;
-		if (!(text == "普攻1段" || text == "普攻2段" || text == "普攻3段" || text == "普攻4段" || text == "普攻5段" || text == "普攻6段"))
+		if (!(当前动画名 == "普攻1段" || 当前动画名 == "普攻2段" || 当前动画名 == "普攻3段" || 当前动画名 == "普攻4段" || 当前动画名 == "普攻5段" || 当前动画名 == "普攻6段"))
 		{
 			return;
 		}
@@ -1263,18 +1262,17 @@ public class 忍战李 : Character
 			普攻命中 = 命中目标;
 			return;
 		}
-		string text = 回调效果;
-		if (!(text == "忍战李6a"))
+		if (回调效果 != "忍战李6a")
 		{
-			if (!(text == "忍战李6a1"))
+			if (回调效果 != "忍战李6a1")
 			{
-				if (!(text == "忍战李一技能"))
+				if (回调效果 != "忍战李一技能")
 				{
-					if (!(text == "忍战李三技能1段"))
+					if (回调效果 != "忍战李三技能1段")
 					{
-						if (!(text == "忍战李三技能2段"))
+						if (回调效果 != "忍战李三技能2段")
 						{
-							if (!(text == "忍战李三技能3段"))
+							if (回调效果 != "忍战李三技能3段")
 							{
 								if (回调效果 == "忍战李奥义1")
 								{
@@ -1306,11 +1304,11 @@ public class 忍战李 : Character
 					当前能量 += 8f;
 					if (命中目标.霸体等级 <= 1)
 					{
-						float num = 一技能位置.x + 攻击方向.x * 6f;
+						float 推至位置 = 一技能位置.x + 攻击方向.x * 6f;
 						float x = 命中目标.底座位置.position.x;
-						if ((攻击方向.x > 0f && x < num) || (攻击方向.x < 0f && x > num))
+						if ((攻击方向.x > 0f && x < 推至位置) || (攻击方向.x < 0f && x > 推至位置))
 						{
-							命中目标.底座位置.position = new Vector2(num, 命中目标.底座位置.position.y);
+							命中目标.底座位置.position = new Vector2(推至位置, 命中目标.底座位置.position.y);
 						}
 					}
 				}
