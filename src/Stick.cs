@@ -8,15 +8,15 @@ public enum E_摇杆移动模式
     三百六十度
 }
 /// <summary>
-/// Joystick built on ScrollRect: the content rect is the knob, clamped to radius m around the
-/// centre.
+/// Joystick built on ScrollRect: the content rect is the knob, clamped to radius 摇杆可移动半径
+/// around the centre.
 /// </summary>
 public class Stick : ScrollRect, IPointerDownHandler, IPointerUpHandler, IDragHandler
 {
 
     public E_摇杆移动模式 摇杆模式;
     public Vector3 操作结果;
-    protected float m;
+    protected float 摇杆可移动半径;
 
     public Vector2 摇杆原始方向;
     public Vector2 摇杆方向;
@@ -96,9 +96,9 @@ public class Stick : ScrollRect, IPointerDownHandler, IPointerUpHandler, IDragHa
         content.anchoredPosition = localPoint;
 
         Vector2 offset = content.anchoredPosition;
-        if (offset.magnitude > m)
+        if (offset.magnitude > 摇杆可移动半径)
         {
-            offset = offset.normalized * m;
+            offset = offset.normalized * 摇杆可移动半径;
             SetContentAnchoredPosition(offset);
         }
 
@@ -113,8 +113,8 @@ public class Stick : ScrollRect, IPointerDownHandler, IPointerUpHandler, IDragHa
 
         操作结果 = offset.normalized;
 
-        // Offset divided by m gives 0..1 deflection, e.g. 30 px on a 60 px radius gives 0.5.
-        摇杆原始方向 = Vector2.ClampMagnitude(offset / m, 1f);
+        // Offset divided by 摇杆可移动半径 gives 0..1 deflection, e.g. 30 px on a 60 px radius gives 0.5.
+        摇杆原始方向 = Vector2.ClampMagnitude(offset / 摇杆可移动半径, 1f);
 
         if (摇杆原始方向.x > 0)
         {
@@ -171,7 +171,7 @@ public class Stick : ScrollRect, IPointerDownHandler, IPointerUpHandler, IDragHa
         RectTransform background = transform as RectTransform;
         if (background == null || content == null)
         {
-            m = 1f;
+            摇杆可移动半径 = 1f;
             return;
         }
 
@@ -180,9 +180,9 @@ public class Stick : ScrollRect, IPointerDownHandler, IPointerUpHandler, IDragHa
         float contentHeight = content.rect.height * Mathf.Abs(content.localScale.y);
         float contentSize = Mathf.Max(contentWidth, contentHeight);
 
-        // Knob travel is half the background minus knob size, never below 1 so later division by m
-        // stays valid.
-        m = Mathf.Max((backgroundRadius - contentSize) * 0.5f, 1f);
+        // Knob travel is half the background minus knob size, never below 1 so later division by
+        // 摇杆可移动半径 stays valid.
+        摇杆可移动半径 = Mathf.Max((backgroundRadius - contentSize) * 0.5f, 1f);
     }
 
     /// <summary>

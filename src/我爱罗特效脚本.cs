@@ -53,9 +53,9 @@ public class 我爱罗特效脚本 : 攻击特效脚本
         }
     }
 
-    public void 我爱罗动画转(string 动画, int a)
+    public void 我爱罗动画转(string 动画, int 帧)
     {
-        特效转阶段(动画, a);
+        特效转阶段(动画, 帧);
     }
     protected override void B动画事件(int 触发帧)
     {

@@ -407,7 +407,7 @@ public class 战斗UI管理脚本 : MonoBehaviour
 
 
                 // Slots 0-2, 3-5 and 6-8 of the enemy lineup are each filled from their own range.
-                // Range's int upper bound is exclusive, so Range(8, 51) yields 8 to 50.
+                // Range's int upper bound is exclusive, so Range(8, MyTools.呆毛序号常量) yields 8 to 50.
                 if (全局管理脚本.Instance.是否无尽匹配乱入)
                 {
                     for (int i = 0; i < 3; i++)
@@ -419,7 +419,7 @@ public class 战斗UI管理脚本 : MonoBehaviour
                 {
                     for (int i = 0; i < 3; i++)
                     {
-                        全局管理脚本.Instance.敌方阵容[i] = UnityEngine.Random.Range(8, 51);
+                        全局管理脚本.Instance.敌方阵容[i] = UnityEngine.Random.Range(8, MyTools.呆毛序号常量);
                     }
                 }
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-//公用事件系统（函数库）// B:战斗初始化与结束
+//公用事件系统（函数库）// 战斗初始化与结束
 
 public partial class 战斗通用事件 : MonoBehaviour
 {

@@ -265,9 +265,9 @@ public partial class 战斗通用事件 : MonoBehaviour
             if (无尽敌方霸体白绝计时 >= 30)
             {
                 // From floor 100, one of two events runs every 30 seconds.
-                int a = Random.Range(0, 2);
+                int 事件序号 = Random.Range(0, 2);
 
-                if (a == 0)//强化敌人
+                if (事件序号 == 0)//强化敌人
                 {
                     // Resetting to 5 instead of 0 means the next event comes 25 seconds after a
                     // buff but 30 seconds after a spawn.

@@ -7,7 +7,7 @@ using System.Linq;
 using UnityEngine.Playables;
 using UnityEngine.SceneManagement;
 
-//公用事件系统（函数库）// A:角色生成
+//公用事件系统（函数库）// 角色生成
 
 public partial class 战斗通用事件 : MonoBehaviour
 {
@@ -394,7 +394,7 @@ public partial class 战斗通用事件 : MonoBehaviour
             GameObject 对象 = Instantiate(小怪预制体, 生成位置, Quaternion.identity);
             对象.SetActive(true);
             对象.GetComponentInChildren<Character>().总血量 = 10000 ;
-            对象.GetComponentInChildren<Character>().当前血量 = (int)(血量);
+            对象.GetComponentInChildren<Character>().当前血量 = 血量;
             对象.GetComponentInChildren<Character>().伤害加成 = 对象.GetComponentInChildren<Character>().伤害加成 - 0.5f;
             对象.GetComponentInChildren<Character>().移动速度 = 10;
             对象.GetComponentInChildren<人机控制脚本>().人机难度 = E_人机难度.一般;
@@ -419,7 +419,7 @@ public partial class 战斗通用事件 : MonoBehaviour
             GameObject 对象 = Instantiate(小怪预制体, 生成位置, Quaternion.identity);
             对象.SetActive(true);
             对象.GetComponentInChildren<Character>().总血量 = 10000;
-            对象.GetComponentInChildren<Character>().当前血量 = (int)(血量);
+            对象.GetComponentInChildren<Character>().当前血量 = 血量;
             对象.GetComponentInChildren<Character>().移动速度 = 10;
             对象.GetComponentInChildren<人机控制脚本>().人机难度 = E_人机难度.一般;
             对象.GetComponentInChildren<Character>().秘卷冷却计时 = 999f;

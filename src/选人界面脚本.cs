@@ -100,7 +100,7 @@ public class 选人界面脚本 : MonoBehaviour
       
       // The tile count is the longest of the three pools, so one shared set of tiles can show any
       // page; pages with fewer entries hide the extra tiles in 图标位置初始化.
-      显示数量 =(int)Mathf.Max(Mathf.Max(预制体池.Instance.忍者池.角色信息.Count(), 预制体池.Instance.秘卷池.角色信息.Count()), 预制体池.Instance.通灵池.角色信息.Count());
+      显示数量 =Mathf.Max(Mathf.Max(预制体池.Instance.忍者池.角色信息.Count(), 预制体池.Instance.秘卷池.角色信息.Count()), 预制体池.Instance.通灵池.角色信息.Count());
       
       选项实例=new GameObject[显示数量];
       //初始化显示最大图标, 并储存在List中
