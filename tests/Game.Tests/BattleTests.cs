@@ -180,5 +180,21 @@ namespace Game.Tests
             Assert.Equal(0.8f, Time.timeScale);
             Assert.True(Host.RunUntil(() => Time.timeScale == 1f && !事件.时间缓速, 0.5f));
         }
+
+        [Fact]
+        public void HoldingTheEmoteKeyTogglesTheStrongSettingOnce()
+        {
+            World.TestBattle(0, 1);
+            bool 之前 = 全局管理脚本.Instance.是否设置强者;
+            int 切换 = 0;
+            Host.KeyDown(KeyCode.R);
+            for (int i = 0; i < 6; i++)
+            {
+                Host.Frame();
+                if (全局管理脚本.Instance.是否设置强者 != 之前) (切换, 之前) = (切换 + 1, !之前);
+            }
+            Host.KeyUp(KeyCode.R);
+            Assert.Equal(1, 切换);
+        }
     }
 }

@@ -184,5 +184,12 @@ namespace Game.Tests
             }
             Assert.Equal(1, SaveManager.Instance.GetAchievementData("赛季胜场").currentProgress);
         }
+
+        [Fact]
+        public void TheRandomDecimalStaysInsideItsRange()
+        {
+            Random.InitState(3);
+            for (int i = 0; i < 2000; i++) Assert.InRange(MyTools.生成随机小数(0f, 1f), 0f, 1f);
+        }
     }
 }
