@@ -465,10 +465,10 @@ public class Character : MonoBehaviour
     void 限位()
     {
         if (战斗通用事件.Instance == null) return;
-        float[] x = 战斗通用事件.Instance.地图x轴边缘;
-        float[] y = 战斗通用事件.Instance.地图y轴边缘;
+        float[] x轴 = 战斗通用事件.Instance.地图x轴边缘;
+        float[] y轴 = 战斗通用事件.Instance.地图y轴边缘;
         Vector3 位置 = 底座位置.position;
-        底座位置.position = new Vector3(Mathf.Clamp(位置.x, x[0], x[1]), Mathf.Clamp(位置.y, y[0], y[1]), 位置.z);
+        底座位置.position = new Vector3(Mathf.Clamp(位置.x, x轴[0], x轴[1]), Mathf.Clamp(位置.y, y轴[0], y轴[1]), 位置.z);
     }
 
     void 界面更新()
@@ -653,17 +653,16 @@ public class Character : MonoBehaviour
             命中音效索引, 命中特效类型, 命中特效参数, 命中滤镜, 命中回调);
     }
 
-    //第十一个参数在角色这边叫是否治疗，交给战斗通用事件的抓取是否对地
     public void 生成抓取框(Vector2 生成位置, string 跟随类型, Vector2 攻击框大小, string 说明, Character 绑定角色,
       float[] 对空范围, float 持续时间, int 攻击伤害, int 攻击强度, string 给豆类型,
-      bool 是否治疗, string 抓取标志, string 对抓取效果, float 抓取高度, string 对抓取受击动作,
+      bool 抓取是否对地, string 抓取标志, string 对抓取效果, float 抓取高度, string 对抓取受击动作,
       float 抓取时间, string 破抓标志, float 抓取水平偏移,
       string 击退效果, int 击退强度, int 击退方向, float 击退速度, float 击退阻力,
       float 卡肉时间, float 自身卡肉时间, string 抖动类型, int 抖动参数,
       int 命中音效索引, string 命中特效类型, int 命中特效参数, string 命中滤镜, string 命中回调, string 抓取回调 = "")
     {
         战斗通用事件.Instance.生成抓取框(生成位置, 跟随类型, 攻击框大小, 说明, 绑定角色, 对空范围, 持续时间, 攻击伤害, 攻击强度, 给豆类型,
-            是否治疗, 抓取标志, 对抓取效果, 抓取高度, 对抓取受击动作, 抓取时间, 破抓标志, 抓取水平偏移,
+            抓取是否对地, 抓取标志, 对抓取效果, 抓取高度, 对抓取受击动作, 抓取时间, 破抓标志, 抓取水平偏移,
             击退效果, 击退强度, 击退方向, 击退速度, 击退阻力, 卡肉时间, 自身卡肉时间, 抖动类型, 抖动参数,
             命中音效索引, 命中特效类型, 命中特效参数, 命中滤镜, 命中回调, 抓取回调);
     }

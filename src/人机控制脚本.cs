@@ -210,8 +210,7 @@ public class 人机控制脚本 : MonoBehaviour
     {
         float 最小值 = 替身判定间隔 * 0.7f;
         float 最大值 = 替身判定间隔 * 1.2f;
-        float 间隔 = Random.Range(最小值, 最大值);
-        return 间隔;
+        return Random.Range(最小值, 最大值);
     }
     //-----------------------之上是替身代码----------------------
     private void 人机攻击()
@@ -604,11 +603,11 @@ public class 人机控制脚本 : MonoBehaviour
     private Vector2 计算基础走位方向()
     {
         if (!是否躲避通灵)
-            参考远离位置 = (Vector2)(锁定目标.底座位置.position);
+            参考远离位置 = 锁定目标.底座位置.position;
         else
-            参考远离位置 = 0.5f*((Vector2)(锁定目标.底座位置.position)+ 通灵远离位置);
+            参考远离位置 = 0.5f*((Vector2)锁定目标.底座位置.position+ 通灵远离位置);
 
-        Vector2 自身位置 = (Vector2)(绑定角色.底座位置.position);
+        Vector2 自身位置 = 绑定角色.底座位置.position;
         Vector2 方向 = Vector2.zero;
 
         // Dead zones of 0.5 horizontally and 0.2 vertically stop jitter when the AI is nearly
@@ -645,7 +644,7 @@ public class 人机控制脚本 : MonoBehaviour
             return 原始方向;
         }
 
-        Vector2 自身位置 = (Vector2)(绑定角色.底座位置.position);
+        Vector2 自身位置 = 绑定角色.底座位置.position;
         float 左边缘 = 战斗通用事件.Instance.地图x轴边缘[0];
         float 右边缘 = 战斗通用事件.Instance.地图x轴边缘[1];
         float 下边缘 = 战斗通用事件.Instance.地图y轴边缘[0];
@@ -753,8 +752,8 @@ public class 人机控制脚本 : MonoBehaviour
             if (候选目标.底座位置 == null)
                 continue;
 
-            float 距离 = Vector2.Distance((Vector2)(绑定角色.底座位置.position),
-                (Vector2)(候选目标.底座位置.position));
+            float 距离 = Vector2.Distance(绑定角色.底座位置.position,
+                候选目标.底座位置.position);
             if (距离 > 最大锁定距离)
                 continue;
             // Using strict less-than means the first of several equally near candidates is kept.
@@ -790,8 +789,8 @@ public class 人机控制脚本 : MonoBehaviour
             return false;
 
         // Beyond 最大锁定距离 the lock is dropped, matching the acquisition limit.
-        float 当前距离 = Vector2.Distance((Vector2)(绑定角色.底座位置.position),
-            (Vector2)(锁定目标.底座位置.position));
+        float 当前距离 = Vector2.Distance(绑定角色.底座位置.position,
+            锁定目标.底座位置.position);
         return 当前距离 <= 最大锁定距离;
     }
     private void 清空锁定目标()
@@ -819,8 +818,8 @@ public class 人机控制脚本 : MonoBehaviour
             return;
         }
 
-        Vector2 自身位置 = (Vector2)(绑定角色.底座位置.position);
-        Vector2 目标位置 = (Vector2)(锁定目标.底座位置.position);
+        Vector2 自身位置 = 绑定角色.底座位置.position;
+        Vector2 目标位置 = 锁定目标.底座位置.position;
         当前水平距离 = Mathf.Abs(自身位置.x - 目标位置.x);
         当前竖直距离 = Mathf.Abs(自身位置.y - 目标位置.y);
         当前平面距离 = Vector2.Distance(自身位置, 目标位置);
@@ -1045,7 +1044,7 @@ public class 人机控制脚本 : MonoBehaviour
             if (Mathf.Abs(通灵.特效底座.transform.position.x - 底座位置.position.x) <= 20f &&
                 Mathf.Abs(通灵.特效底座.transform.position.y - 底座位置.position.y) <= 3f)
             {
-                通灵远离位置 = (Vector2)通灵.特效底座.transform.position;
+                通灵远离位置 = 通灵.特效底座.transform.position;
                 是否躲避通灵 = true;
                 return true;
             }

@@ -342,22 +342,22 @@ public class 战斗UI管理脚本 : MonoBehaviour
 
     void 状态回复()
     {
-        // Both values are the missing health, not the current health. Adding them brings each side
-        // to full, e.g. 1000 total and 640 current heals 360.
-        int 己方实时血量 = 全局管理脚本.Instance.己方角色实例.总血量 - 全局管理脚本.Instance.己方角色实例.当前血量;
-        int 敌方实时血量 = 全局管理脚本.Instance.敌方角色实例.总血量 - 全局管理脚本.Instance.敌方角色实例.当前血量;
+        // Adding the missing health brings each side to full, e.g. 1000 total and 640 current heals
+        // 360.
+        int 己方损失血量 = 全局管理脚本.Instance.己方角色实例.总血量 - 全局管理脚本.Instance.己方角色实例.当前血量;
+        int 敌方损失血量 = 全局管理脚本.Instance.敌方角色实例.总血量 - 全局管理脚本.Instance.敌方角色实例.当前血量;
 
         // A character already at full health gets no popup and no change.
-        if (己方实时血量 > 0)
+        if (己方损失血量 > 0)
         {
-            战斗通用事件.Instance.生成恢复跳字(己方实时血量, new Vector2(全局管理脚本.Instance.己方角色实例.transform.position.x, 全局管理脚本.Instance.己方角色实例.transform.position.y + 3.5f));
-            全局管理脚本.Instance.己方角色实例.当前血量 += 己方实时血量;
+            战斗通用事件.Instance.生成恢复跳字(己方损失血量, new Vector2(全局管理脚本.Instance.己方角色实例.transform.position.x, 全局管理脚本.Instance.己方角色实例.transform.position.y + 3.5f));
+            全局管理脚本.Instance.己方角色实例.当前血量 += 己方损失血量;
 
         }
-        if (敌方实时血量 > 0)
+        if (敌方损失血量 > 0)
         {
-            战斗通用事件.Instance.生成恢复跳字(敌方实时血量, new Vector2(全局管理脚本.Instance.敌方角色实例.transform.position.x, 全局管理脚本.Instance.敌方角色实例.transform.position.y + 3.5f));
-            全局管理脚本.Instance.敌方角色实例.当前血量 += 敌方实时血量;
+            战斗通用事件.Instance.生成恢复跳字(敌方损失血量, new Vector2(全局管理脚本.Instance.敌方角色实例.transform.position.x, 全局管理脚本.Instance.敌方角色实例.transform.position.y + 3.5f));
+            全局管理脚本.Instance.敌方角色实例.当前血量 += 敌方损失血量;
 
         }
 
@@ -393,17 +393,17 @@ public class 战斗UI管理脚本 : MonoBehaviour
                 // Win reward falls by one for every 70 points (integer division) with a floor of
                 // 10. At 700 points it is 30 - 10 = 20, or 30 on a win streak of 3 or more. At
                 // 2100 points or more it stays at 10.
-                int 胜场 = 30 - 当前积分 / 70;
-                if (胜场 < 0) 胜场 = 0;
-                胜场 = 胜场 < 10 ? 10 : 胜场;
-                float 总胜场 = 胜场;
-                if (当前连击胜 >= 3) 总胜场 = 胜场 * 1.5f;
+                int 获胜奖励 = 30 - 当前积分 / 70;
+                if (获胜奖励 < 0) 获胜奖励 = 0;
+                获胜奖励 = 获胜奖励 < 10 ? 10 : 获胜奖励;
+                float 总获胜奖励 = 获胜奖励;
+                if (当前连击胜 >= 3) 总获胜奖励 = 获胜奖励 * 1.5f;
                 // Loss penalty falls by one for every 80 points with a floor of 20. At 0 points it
                 // is 30, and from 800 points on it stays at 20.
-                int 负场 = 30 - 当前积分 / 80;
-                int 总负场 = 负场 < 20 ? 20 : 负场;
-                全局管理脚本.Instance.获胜积分奖励 = Mathf.RoundToInt(总胜场);
-                全局管理脚本.Instance.失败积分惩罚 = 总负场;
+                int 失败惩罚 = 30 - 当前积分 / 80;
+                int 总失败惩罚 = 失败惩罚 < 20 ? 20 : 失败惩罚;
+                全局管理脚本.Instance.获胜积分奖励 = Mathf.RoundToInt(总获胜奖励);
+                全局管理脚本.Instance.失败积分惩罚 = 总失败惩罚;
 
 
                 // Slots 0-2, 3-5 and 6-8 of the enemy lineup are each filled from their own range.

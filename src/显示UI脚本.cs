@@ -454,8 +454,8 @@ public class 显示UI脚本 : MonoBehaviour
         if (己方角色)
         {
             //己方血条能量条UI更新
-            己方角色血条.fillAmount = Mathf.Clamp((float)己方角色.当前血量 / (float)己方角色.总血量, 0, 1);
-            己方角色能量条.fillAmount = Mathf.Clamp(己方角色.当前能量/己方角色.总能量 * 1, 0, 1);
+            己方角色血条.fillAmount = Mathf.Clamp((float)己方角色.当前血量 / 己方角色.总血量, 0, 1);
+            己方角色能量条.fillAmount = Mathf.Clamp(己方角色.当前能量/己方角色.总能量, 0, 1);
             //己方奥义点动画更新
             己方奥义点.Play("奥义点" + Mathf.Clamp(己方角色.当前奥义点数, 0, 己方角色.总奥义点数).ToString() + "_" + 己方角色.总奥义点数.ToString());
             //己方连击条更新
@@ -468,8 +468,8 @@ public class 显示UI脚本 : MonoBehaviour
         if (敌方角色)
         {
             //敌方血条能量条UI更新
-            敌方角色血条.fillAmount = Mathf.Clamp((float)敌方角色.当前血量 / (float)敌方角色.总血量, 0, 1);
-            敌方角色能量条.fillAmount = Mathf.Clamp(敌方角色.当前能量/敌方角色.总能量 * 1, 0, 1);            
+            敌方角色血条.fillAmount = Mathf.Clamp((float)敌方角色.当前血量 / 敌方角色.总血量, 0, 1);
+            敌方角色能量条.fillAmount = Mathf.Clamp(敌方角色.当前能量/敌方角色.总能量, 0, 1);            
             //敌方奥义点动画更新
             敌方奥义点.Play("奥义点" + Mathf.Clamp(敌方角色.当前奥义点数, 0, 敌方角色.总奥义点数).ToString() + "_" + 敌方角色.总奥义点数.ToString());
             //敌方连击条更新
