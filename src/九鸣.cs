@@ -76,7 +76,7 @@ public class 九鸣 : Character
         //形态一更新
         if (强化形态 == "强者")
         {
-            当前能量 = Mathf.Min(当前能量 += 4.5f * Time.deltaTime, 总能量);
+            当前能量 = Mathf.Min(当前能量 + 4.5f * Time.deltaTime, 总能量);
 
             if (当前能量 >= 50)
             {

@@ -123,7 +123,7 @@ public class 九鸣特效脚本 : 攻击特效脚本
     }
 
     //1原地 2向身后 3向身前
-    public void 奥义长按发射(int 段数)
+    public void 奥义长按发射(int 落点方向)
     {
         if (!奥义可发射)
         {
@@ -131,11 +131,11 @@ public class 九鸣特效脚本 : 攻击特效脚本
         }
         奥义可发射 = false;
         播放音效(2);
-        if (段数 == 2)
+        if (落点方向 == 2)
         {
             特效底座.transform.position = new Vector3(特效底座.transform.position.x - 10f * 攻击方向, 特效底座.transform.position.y, 特效底座.transform.position.z);
         }
-        else if (段数 == 3)
+        else if (落点方向 == 3)
         {
             特效底座.transform.position = new Vector3(特效底座.transform.position.x + 10f * 攻击方向, 特效底座.transform.position.y, 特效底座.transform.position.z);
         }

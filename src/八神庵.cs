@@ -1106,7 +1106,7 @@ public class 八神庵 : Character
                 {
                     攻击转阶段("集气", "集气");
                     落地();
-                    当前能量 = Mathf.Max(当前能量 -= 10, 0);
+                    当前能量 = Mathf.Max(当前能量 - 10, 0);
                     return;
                 }
             }
@@ -1118,7 +1118,7 @@ public class 八神庵 : Character
             {
                 攻击转阶段("集气", "集气", 10, false);
                 落地();
-                当前能量 = Mathf.Max(当前能量 -= 10, 0);
+                当前能量 = Mathf.Max(当前能量 - 10, 0);
             }
         }
     }

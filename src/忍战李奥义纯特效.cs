@@ -9,7 +9,7 @@ public class 忍战李奥义纯特效 : 纯特效脚本
 
 	public void 屏幕反色()
 	{
-		UnityEngine.Camera.main.GetComponent<RadialBlur>().反色(0.3f);
+		Camera.main.GetComponent<RadialBlur>().反色(0.3f);
 	}
 
 	public void 攻击()

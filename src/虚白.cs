@@ -28,7 +28,7 @@ public class 虚白 : Character
     
     private float 防反长按;
 
-    private float 防反长按1;
+    private float 上帧防反长按;
 
     protected override void Start()
     {
@@ -71,16 +71,16 @@ public class 虚白 : Character
         }     
         if (!是否时停)
         {
-            if (防反长按1 != 防反长按)
+            if (上帧防反长按 != 防反长按)
             {
-                防反长按1 = 防反长按;
+                上帧防反长按 = 防反长按;
             }
             else
             {
                 if (防反长按 != 0)
                 {
                     防反长按 = 0;
-                    防反长按1 = 0;
+                    上帧防反长按 = 0;
                 }
             }
         }
@@ -169,7 +169,7 @@ public class 虚白 : Character
                     fangfan = 0;
                     一技能追踪目标 = null;
                     防反长按 = 0;
-                    防反长按1 = 0;
+                    上帧防反长按 = 0;
                     当前能量++;
                     一技能2段可接计时 = 2;
                     技能冷却("", cd1);
@@ -740,16 +740,16 @@ public class 虚白 : Character
             }
             else if(触发帧 == 4)
             {
-                Vector3 v1 = 底座位置.position;
+                Vector3 组合技特效位置 = 底座位置.position;
                 if (攻击方向.x < 0)
                 {
-                    v1.x = Mathf.Max(战斗通用事件.Instance.地图x轴边缘[0] + 12, v1.x);
+                    组合技特效位置.x = Mathf.Max(战斗通用事件.Instance.地图x轴边缘[0] + 12, 组合技特效位置.x);
                 }
                 else if (攻击方向.x > 0)
                 {
-                    v1.x = Mathf.Min(战斗通用事件.Instance.地图x轴边缘[1] + -12, v1.x);
+                    组合技特效位置.x = Mathf.Min(战斗通用事件.Instance.地图x轴边缘[1] + -12, 组合技特效位置.x);
                 }
-                生成攻击特效(技能预制体[0], v1, new Vector2(1, 1),
+                生成攻击特效(技能预制体[0], 组合技特效位置, new Vector2(1, 1),
                 (int)攻击方向.x, "虚白组合技1", this, 角色归属, "暂无", 0);
             }
             else if(触发帧 == 5)

@@ -14,7 +14,7 @@ public class 青水技能 : 攻击特效脚本
     public Sprite[] 遮罩sp;
     public SpriteMask 遮罩;
     public SpriteRenderer[] 需设置敌方sp;
-    int a;
+    int 轮换序号;
 
     public void 闪光(int n)
     {
@@ -49,7 +49,7 @@ public class 青水技能 : 攻击特效脚本
     0, 1, 5, 8, "暂无", 0, 0, 0, 0, 0, "暂无", 2, 1, "自定义", 0, "", "飞雷神");
 
                 播放音效(0);
-                if (绑定角色.GetComponent<青水>() != null && 绑定角色.GetComponent<青水>())
+                if (绑定角色.GetComponent<青水>())
                 {
                     绑定角色.GetComponent<青水>().普攻生成苦无(new Vector3(transform.position.x, transform.position.y, 0));
                 }
@@ -280,7 +280,7 @@ public class 青水技能 : 攻击特效脚本
             if (触发帧 == 0)
             {
                 播放音效(4);
-                a = 0;
+                轮换序号 = 0;
                 for (int i = 0; i < 需设置敌方sp.Length; i++)
                 {
                     需设置敌方sp[i].sprite = null;
@@ -315,7 +315,7 @@ public class 青水技能 : 攻击特效脚本
             }
             else if(触发帧==4)
             {
-                a = 0;
+                轮换序号 = 0;
             }
             else if(触发帧==5)
             {
@@ -328,27 +328,27 @@ public class 青水技能 : 攻击特效脚本
                 播放音效(7);
                 生成攻击框(new Vector2(特效底座.transform.position.x + 12 * 攻击方向, 特效底座.transform.position.y), "no跟随底座", new Vector2(24, 4f), "奥义", 绑定角色, this, new float[] { 90, 110 }, 0.3f, 100, 1, "奥义", "击飞", 12, "空中受击2", "击飞", 12, "空中受击2", "击飞", 15, "空中受击1", "暂无", 0, "受击动作", "", "水平击退",
     1, 1, 33, 10, "暂无", 6 * 攻击方向, 0.1f, 50, 0, 0, "暂无", 3, 22, "暂无", 1, "闪白", "飞雷神");
-                需设置敌方sp[a].sprite = 敌方sp;
-                if (a < 2)
+                需设置敌方sp[轮换序号].sprite = 敌方sp;
+                if (轮换序号 < 2)
                 {
-                    a++;
+                    轮换序号++;
                 }
                 else
                 {
-                    a = 0;
+                    轮换序号 = 0;
                 }
             }
 
             else if (触发帧 == 7)
             {
-                遮罩.sprite = 遮罩sp[a];
-                if (a < 5)
+                遮罩.sprite = 遮罩sp[轮换序号];
+                if (轮换序号 < 5)
                 {
-                    a++;
+                    轮换序号++;
                 }
                 else
                 {
-                    a = 0;
+                    轮换序号 = 0;
                 }
                 生成攻击框(new Vector2(特效底座.transform.position.x + 12 * 攻击方向, 特效底座.transform.position.y), "no跟随底座", new Vector2(24, 4f), "奥义", 绑定角色, this, new float[] { 90, 110 }, 0.2f, 50, 1, "奥义", "击飞", 12, "空中受击2", "击飞", 12, "空中受击2", "击飞", 15, "空中受击1", "暂无", 0, "受击动作", "", "水平击退",
     1, 1, 33, 10, "暂无", 6 * 攻击方向, 0.1f, 50, 0, 0, "暂无", 3, 15, "暂无", 1, "闪白", "暂无");
