@@ -2,19 +2,19 @@ using UnityEngine;
 
 public class MyTools
 {
-    public static int 生成随机数(int i,int j)
+    public static int 生成随机数(int 最小值,int 最大值)
     {
-        // The int overload of Random.Range excludes its max, so adding 1 makes j reachable: (1, 3)
+        // The int overload of Random.Range excludes its max, so adding 1 makes 最大值 reachable: (1, 3)
         // gives 1, 2 or 3.
-        return UnityEngine.Random.Range(i, j+1);
+        return UnityEngine.Random.Range(最小值, 最大值+1);
 
     }
 
-    public static float 生成随机小数(float i, float j)
+    public static float 生成随机小数(float 最小值, float 最大值)
     {
         // The float overload already includes its max, so no 1 is added: (0, 1) gives values from
         // 0 to 1.
-        return UnityEngine.Random.Range(i, j);
+        return UnityEngine.Random.Range(最小值, 最大值);
 
     }
 

@@ -175,14 +175,14 @@ public class Stick : ScrollRect, IPointerDownHandler, IPointerUpHandler, IDragHa
             return;
         }
 
-        float backgroundRadius = Mathf.Min(background.rect.width, background.rect.height);
+        float backgroundSize = Mathf.Min(background.rect.width, background.rect.height);
         float contentWidth = content.rect.width * Mathf.Abs(content.localScale.x);
         float contentHeight = content.rect.height * Mathf.Abs(content.localScale.y);
         float contentSize = Mathf.Max(contentWidth, contentHeight);
 
         // Knob travel is half the background minus knob size, never below 1 so later division by
         // 摇杆可移动半径 stays valid.
-        摇杆可移动半径 = Mathf.Max((backgroundRadius - contentSize) * 0.5f, 1f);
+        摇杆可移动半径 = Mathf.Max((backgroundSize - contentSize) * 0.5f, 1f);
     }
 
     /// <summary>

@@ -158,11 +158,11 @@ public class 按键修改 : MonoBehaviour
 
     }
 
-    public void 判断空(bool pd)
+    public void 判断空(bool 是否强制重置)
     {
         // Index 0, 1 and 3 scale to 0.9, index 2, 8 and 9 to 1, and index 4 to 7 to 0.8; an index
         // of 10 or more adds only a position.
-        if (pd||位置.Count<10 || 缩放.Count < 10)
+        if (是否强制重置||位置.Count<10 || 缩放.Count < 10)
         {
             位置 = new List<Vector2>();
             缩放 = new List<float>();

@@ -45,15 +45,15 @@ public class 残影 : MonoBehaviour
             // 在角色当前位置生成一个残影
             GameObject node = new GameObject("ghost");
             ghostList.Add(node);
-            SpriteRenderer sr0 = node.AddComponent<SpriteRenderer>();
+            SpriteRenderer ghostSr = node.AddComponent<SpriteRenderer>();
             node.transform.position = sr.transform.position;
             node.transform.eulerAngles = sr.transform.eulerAngles;
             node.transform.localScale = sr.transform.lossyScale;
-            sr0.sprite = sr.sprite;
-            sr0.sortingLayerName = sr.sortingLayerName;
+            ghostSr.sprite = sr.sprite;
+            ghostSr.sortingLayerName = sr.sortingLayerName;
             // One order below the source so the copy draws behind the character.
-            sr0.sortingOrder = sr.sortingOrder - 1;
-            sr0.color = ghostColor;
+            ghostSr.sortingOrder = sr.sortingOrder - 1;
+            ghostSr.color = ghostColor;
         }
     }
 
@@ -69,8 +69,8 @@ public class 残影 : MonoBehaviour
                 continue;
             }
 
-            SpriteRenderer sr = node.GetComponent<SpriteRenderer>();
-            if (sr == null)
+            SpriteRenderer ghostSr = node.GetComponent<SpriteRenderer>();
+            if (ghostSr == null)
             {
                 Destroy(node);
                 ghostList.RemoveAt(i);
@@ -79,9 +79,9 @@ public class 残影 : MonoBehaviour
 
             // 计算淡化速度
             float fadeSpeed = ghostColor.a / durationTime;
-            Color c = sr.color;
+            Color c = ghostSr.color;
             c.a -= fadeSpeed * Time.deltaTime;
-            sr.color = c;
+            ghostSr.color = c;
 
             // 如果透明度到0，则销毁
             if (c.a <= 0f)

@@ -311,16 +311,16 @@ public class 自来也特效脚本 : 攻击特效脚本
         }
     }
 
-    public override void 命中回调(string 回调效果, Character 绑定角色, Character 命中目标)
+    public override void 命中回调(string 回调效果, Character 特效绑定角色, Character 命中目标)
     {
         if (回调效果 == "自来也普攻标记")
         {
             if (命中目标 != null)
             {
-                if (绑定角色 != null)
+                if (特效绑定角色 != null)
                 {
-                    绑定角色.GetComponent<自来也>().仙自普攻标记目标计时 = 1.5f;
-                    绑定角色.GetComponent<自来也>().仙自普攻标记目标 = 命中目标;
+                    特效绑定角色.GetComponent<自来也>().仙自普攻标记目标计时 = 1.5f;
+                    特效绑定角色.GetComponent<自来也>().仙自普攻标记目标 = 命中目标;
                 }
             }
         }

@@ -16,7 +16,7 @@ public class 负面效果脚本 : MonoBehaviour
     private void Update()
     {
         // The effect ends by clearing 绑定角色; a zero or negative duration never starts ticking.
-        if(绑定角色&&持续时间计时>0&&持续时间计时>0)
+        if(绑定角色&&持续时间计时>0)
         {
 
             持续时间计时 -= Time.deltaTime;

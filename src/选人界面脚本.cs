@@ -34,7 +34,7 @@ public class 选人界面脚本 : MonoBehaviour
    public Button[] 敌方已选按钮组=new Button[10];
    public E_选择目标 选择目标;
    public E_选择方 选择方;
-   int 打断计数;
+   int 当前页图标数;
    public int 显示数量;
    private bool 是否可操作;
    
@@ -319,7 +319,7 @@ public class 选人界面脚本 : MonoBehaviour
                      .runtimeAnimatorController;
                角色动态立绘[0].transform.localScale =
                   忍者总池[全局管理脚本.Instance.己方阵容[i]].图标绑定对象.GetComponentInChildren<Animator>()
-                     .gameObject.transform.localScale*1;
+                     .gameObject.transform.localScale;
                
 
 
@@ -354,7 +354,7 @@ public class 选人界面脚本 : MonoBehaviour
                      .runtimeAnimatorController;
                角色动态立绘[1].transform.localScale =
                   忍者总池[全局管理脚本.Instance.敌方阵容[i]].图标绑定对象.GetComponentInChildren<Animator>()
-                     .gameObject.transform.localScale*1;
+                     .gameObject.transform.localScale;
                
                角色动态立绘[1].Play("待机");
             }
@@ -407,7 +407,7 @@ public class 选人界面脚本 : MonoBehaviour
                         忍者总池[可选忍者池[序号]].图标绑定对象.GetComponentInChildren<Animator>()
                            .runtimeAnimatorController;
                      角色动态立绘[0].transform.localScale =忍者总池[可选忍者池[序号]].图标绑定对象.GetComponentInChildren<Animator>()
-                           .gameObject.transform.localScale*1;
+                           .gameObject.transform.localScale;
                
                      角色动态立绘[0].Play("待机");
                   }
@@ -456,7 +456,7 @@ public class 选人界面脚本 : MonoBehaviour
                         忍者总池[可选忍者池[序号]].图标绑定对象.GetComponentInChildren<Animator>()
                            .runtimeAnimatorController;
                      角色动态立绘[1].transform.localScale =忍者总池[可选忍者池[序号]].图标绑定对象.GetComponentInChildren<Animator>()
-                        .gameObject.transform.localScale*1;
+                        .gameObject.transform.localScale;
                
                      角色动态立绘[1].Play("待机");
                      
@@ -519,16 +519,16 @@ public class 选人界面脚本 : MonoBehaviour
          
          var 结果选取列表 = 归属 == "己方" ? 全局管理脚本.Instance.己方阵容 : 全局管理脚本.Instance.敌方阵容;
          var 结果按钮列表 = 归属 == "己方" ? 己方已选按钮组 : 敌方已选按钮组;
-         int 值1 = 归属 == "己方" ? 0 : 1;
+         int 方序号 = 归属 == "己方" ? 0 : 1;
          
          // Each category fills three slots in squad mode and one in single mode.
-         int 队列=全局管理脚本.Instance.是否小队模式?3:1;
+         int 每类数量=全局管理脚本.Instance.是否小队模式?3:1;
          //随机忍者
 
-         List<int> 可选忍者序号 = 生成不重复随机索引(最大忍者序号, 队列);
+         List<int> 可选忍者序号 = 生成不重复随机索引(最大忍者序号, 每类数量);
          
          
-         for (int i = 0; i < 队列; i++)
+         for (int i = 0; i < 每类数量; i++)
          {
             int 选取序列 = 可选忍者池[可选忍者序号[i]];
             结果选取列表[i] = 选取序列;
@@ -536,15 +536,15 @@ public class 选人界面脚本 : MonoBehaviour
             
             if (i == 0)
             {
-               角色名文本[值1].text = 忍者总池[选取序列].展示名称.Replace("n", "\n");
+               角色名文本[方序号].text = 忍者总池[选取序列].展示名称.Replace("n", "\n");
                if (忍者总池[选取序列].图标绑定对象 != null)
                {
                   
-                  var Animator = 忍者总池[选取序列].图标绑定对象.GetComponentInChildren<UnityEngine.Animator>();
-                  角色动态立绘[值1].runtimeAnimatorController = Animator.runtimeAnimatorController;
-                  角色动态立绘[值1].transform.localScale = Animator.transform.localScale;
+                  var 立绘动画 = 忍者总池[选取序列].图标绑定对象.GetComponentInChildren<Animator>();
+                  角色动态立绘[方序号].runtimeAnimatorController = 立绘动画.runtimeAnimatorController;
+                  角色动态立绘[方序号].transform.localScale = 立绘动画.transform.localScale;
                
-                  角色动态立绘[值1].Play("待机");
+                  角色动态立绘[方序号].Play("待机");
             
                }
 
@@ -555,9 +555,9 @@ public class 选人界面脚本 : MonoBehaviour
          继续选人();
 
          //随机秘卷
-         var 秘卷序列 = 生成不重复随机索引(最大秘卷序号, 队列);
+         var 秘卷序列 = 生成不重复随机索引(最大秘卷序号, 每类数量);
          
-         for (int i = 0; i < 队列; i++)
+         for (int i = 0; i < 每类数量; i++)
          {
             
             int 选取序列 = 可选秘卷池[秘卷序列[i]];
@@ -567,9 +567,9 @@ public class 选人界面脚本 : MonoBehaviour
          继续选人();
 
          //随机通灵
-         var 通灵随机序号 =生成不重复随机索引(最大通灵序号,队列);
+         var 通灵随机序号 =生成不重复随机索引(最大通灵序号,每类数量);
          
-         for (int i = 0; i < 队列; i++)
+         for (int i = 0; i < 每类数量; i++)
          {
             int 选取序列 = 可选通灵池[通灵随机序号[i]];
             结果选取列表[i+6] = 选取序列;
@@ -591,7 +591,7 @@ public class 选人界面脚本 : MonoBehaviour
       
       List<int> result = new List<int>(取数);
       // When fewer entries exist than requested, the result is shorter than 取数. Callers index it
-      // up to 队列, so a pool smaller than 3 throws in squad mode. Example: 总数 2, 取数 3 gives two
+      // up to 每类数量, so a pool smaller than 3 throws in squad mode. Example: 总数 2, 取数 3 gives two
       // indices.
       int 选取数 = Mathf.Min(取数, 总数); // 不能超过池子大小
 
@@ -796,7 +796,7 @@ public class 选人界面脚本 : MonoBehaviour
             } 
          }
 
-         打断计数 = 最大忍者序号;
+         当前页图标数 = 最大忍者序号;
 
 
       }
@@ -815,7 +815,7 @@ public class 选人界面脚本 : MonoBehaviour
             }
          }
 
-         打断计数 = 最大秘卷序号;
+         当前页图标数 = 最大秘卷序号;
 
 
       }
@@ -834,7 +834,7 @@ public class 选人界面脚本 : MonoBehaviour
             }
          }
 
-         打断计数 = 最大通灵序号;
+         当前页图标数 = 最大通灵序号;
 
 
       }
@@ -843,13 +843,13 @@ public class 选人界面脚本 : MonoBehaviour
       // are turned off.
       for (int i = 0; i < 显示数量; i++)
       {
-         if (i >= 打断计数)
+         if (i >= 当前页图标数)
          {
-            选项实例[i].GameObject().SetActive(false);
+            选项实例[i].SetActive(false);
          }
          else
          {
-            选项实例[i].GameObject().SetActive(true);
+            选项实例[i].SetActive(true);
          }
       }
 

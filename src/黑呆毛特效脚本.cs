@@ -240,12 +240,12 @@ public class 黑呆毛特效脚本 : 攻击特效脚本
             if (触发帧 == 2)
             {
                 播放音效(4);
-                int a = Random.Range(0, 3);
-                if (a == 0)
+                int 音效编号 = Random.Range(0, 3);
+                if (音效编号 == 0)
                 {
                     播放音效(1);
                 }
-               else if (a == 1)
+               else if (音效编号 == 1)
                 {
                     播放音效(2);
                 }
@@ -433,16 +433,16 @@ public class 黑呆毛特效脚本 : 攻击特效脚本
             {
                 
 
-                int a = Random.Range(0, 3);
-                if (a == 0)
+                int 音效编号 = Random.Range(0, 3);
+                if (音效编号 == 0)
                 {
                     播放音效(5);
                 }
-                else if (a == 1)
+                else if (音效编号 == 1)
                 {
                     播放音效(6);
                 }
-                else if (a == 2)
+                else if (音效编号 == 2)
                 {
                     播放音效(7);
                 }    
