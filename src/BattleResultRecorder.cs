@@ -65,7 +65,7 @@ public static class BattleResultRecorder
     {
         // Only counts progress in the "忍术对战" mode with the "人机小队" sub-mode, and only when scoring
         // is enabled.
-        if (global::全局管理脚本.Instance.玩法模式 == "忍术对战" && 全局管理脚本.Instance.是否计算积分 && 全局管理脚本.Instance.玩法模式细分 == "人机小队")
+        if (全局管理脚本.Instance.玩法模式 == "忍术对战" && 全局管理脚本.Instance.是否计算积分 && 全局管理脚本.Instance.玩法模式细分 == "人机小队")
         {
             if (!SaveManager.CheckInstance())
             {

@@ -213,17 +213,17 @@ public class SaveManager : MonoBehaviour
         }
 
         string jsonStr = PlayerPrefs.GetString(SAVE_DATA_KEY);
-        GameSaveData tempData = JsonUtility.FromJson<GameSaveData>(jsonStr);
+        GameSaveData loadedData = JsonUtility.FromJson<GameSaveData>(jsonStr);
         // A version mismatch discards all stored progress and overwrites it with an empty save.
-        if (tempData.saveVersion != CURRENT_SAVE_VERSION)
+        if (loadedData.saveVersion != CURRENT_SAVE_VERSION)
         {
             CreateNewEmptySave();
-            Debug.Log($"存档版本不匹配，本地版本{tempData.saveVersion}，当前游戏版本{CURRENT_SAVE_VERSION}，已重置存档");
+            Debug.Log($"存档版本不匹配，本地版本{loadedData.saveVersion}，当前游戏版本{CURRENT_SAVE_VERSION}，已重置存档");
             return;
         }
 
         // 正常读取存档
-        _currentSaveData = tempData;
+        _currentSaveData = loadedData;
 
         // 防御性判空，反序列化后字典为空时自动新建
         if (_currentSaveData.roleBattleDic == null)

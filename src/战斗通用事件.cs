@@ -360,9 +360,7 @@ public partial class 战斗通用事件 : MonoBehaviour
             战斗UI管理脚本.Instance.辅助功能面板.SetActive(false);
             显示UI脚本.Instance.敌方UI面板.SetActive(false);
             无尽层数面板.SetActive(true);
-            // Layer shown is rounded up, so a fractional saved layer displays as the next whole
-            // number.
-            无尽层数面板.GetComponentInChildren<TextMeshProUGUI>().text = "当前层数：" + Mathf.Ceil(存档读档脚本.存档实例玩法.无尽试炼当前层).ToString();
+            无尽层数面板.GetComponentInChildren<TextMeshProUGUI>().text = "当前层数：" + 存档读档脚本.存档实例玩法.无尽试炼当前层.ToString();
 
             int 地图随机数 = UnityEngine.Random.Range(0, 11);
 

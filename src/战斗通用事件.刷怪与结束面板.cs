@@ -37,7 +37,7 @@ public partial class 战斗通用事件 : MonoBehaviour
                 // The wave is incremented before spawning, so the counter text and every branch
                 // below see the new wave.
                 当前层数 += 1;
-                忍战模式面板.GetComponentInChildren<TextMeshProUGUI>().text = "当前波次：" + Mathf.Ceil(当前层数);
+                忍战模式面板.GetComponentInChildren<TextMeshProUGUI>().text = "当前波次：" + 当前层数;
                 if (当前层数 <= 5)
                 {
                     生成小怪in忍战(白绝预制体, new Vector3(10, -2f, 0), 1000);
@@ -171,7 +171,7 @@ public partial class 战斗通用事件 : MonoBehaviour
             else if (全局管理脚本.Instance.忍战关卡选择 == "佩恩入侵")
             {
                 当前层数 += 1;
-                忍战模式面板.GetComponentInChildren<TextMeshProUGUI>().text = "当前波次：" + Mathf.Ceil(当前层数);
+                忍战模式面板.GetComponentInChildren<TextMeshProUGUI>().text = "当前波次：" + 当前层数;
 
 
                 if (当前层数 == 1)
@@ -315,7 +315,7 @@ public partial class 战斗通用事件 : MonoBehaviour
                 }
 
                 //保存存档
-                存档读档脚本.存档实例玩法.无尽当前血量比例 = (float)全局管理脚本.Instance.己方角色实例.当前血量 / (float)全局管理脚本.Instance.己方角色实例.总血量;
+                存档读档脚本.存档实例玩法.无尽当前血量比例 = (float)全局管理脚本.Instance.己方角色实例.当前血量 / 全局管理脚本.Instance.己方角色实例.总血量;
                 存档读档脚本.存档实例玩法.无尽当前奥义点 = 全局管理脚本.Instance.己方角色实例.当前奥义点数;
                 存档读档脚本.存档实例玩法.无尽当前能量 = 全局管理脚本.Instance.己方角色实例.当前能量;
                 // The best floor is updated before the current floor is incremented, so it records
@@ -346,7 +346,7 @@ public partial class 战斗通用事件 : MonoBehaviour
                     }
                     // Normal difficulty caps at 150. For example, 60% health gives 45, and 100
                     // left on the countdown gives 50, for 95 in all.
-                    分数 += (int)((float)全局管理脚本.Instance.己方角色实例.当前血量 / (float)全局管理脚本.Instance.己方角色实例.总血量 * 75);
+                    分数 += (int)((float)全局管理脚本.Instance.己方角色实例.当前血量 / 全局管理脚本.Instance.己方角色实例.总血量 * 75);
                     if(战斗倒计时 >= 150)
                     {
                         分数 += 75;
@@ -367,7 +367,7 @@ public partial class 战斗通用事件 : MonoBehaviour
                         金币奖励 = 12;
                     }
                     // Hard difficulty doubles both parts, capping at 150 plus 150.
-                    分数 += (int)((float)全局管理脚本.Instance.己方角色实例.当前血量 / (float)全局管理脚本.Instance.己方角色实例.总血量 * 150);
+                    分数 += (int)((float)全局管理脚本.Instance.己方角色实例.当前血量 / 全局管理脚本.Instance.己方角色实例.总血量 * 150);
                     if (战斗倒计时 >= 150)
                     {
                         分数 += 150;

@@ -383,7 +383,7 @@ public partial class 战斗通用事件 : MonoBehaviour
             // and is not cleared here.
             for (int i = 0; i < 8; i++)
             {
-                忍战佩恩入侵角色预制体.Add(预制体池.Instance.忍者池.角色信息[3 + i].图标绑定对象);
+                忍战佩恩入侵角色预制体.Add(预制体池.Instance.忍者池.角色信息[MyTools.六道佩恩序号常量 + i].图标绑定对象);
             }
         }
         else

@@ -146,18 +146,18 @@ public partial class 战斗通用事件 : MonoBehaviour
     /// </summary>
     private List<int> 获取位置()
     {
-        List<int> 生成概率=new List<int> {0,1,2,3};
-        List<int> 最终生成=new List<int>();
+        List<int> 可选位置=new List<int> {0,1,2,3};
+        List<int> 选中位置=new List<int>();
         // Random.Range with int bounds excludes the upper bound, so the index is 0 to Count-1:
         // first from four slots, then from the remaining three.
-        var 第1次 = UnityEngine.Random.Range(0, 生成概率.Count);
-        int 第1次结果 = 生成概率[第1次];
-        最终生成.Add(第1次结果);
-        生成概率.RemoveAt(第1次);
-        var 第2次= UnityEngine.Random.Range(0, 生成概率.Count);
-        int 第2次结果 = 生成概率[第2次];
-        最终生成.Add(第2次结果);
-        return 最终生成;
+        var 第1次 = UnityEngine.Random.Range(0, 可选位置.Count);
+        int 第1次结果 = 可选位置[第1次];
+        选中位置.Add(第1次结果);
+        可选位置.RemoveAt(第1次);
+        var 第2次= UnityEngine.Random.Range(0, 可选位置.Count);
+        int 第2次结果 = 可选位置[第2次];
+        选中位置.Add(第2次结果);
+        return 选中位置;
     }
     /// <summary>
     /// Arena mode. Lineup entries 0 and 1 are the own side and entries 2 and 3 are the computer
