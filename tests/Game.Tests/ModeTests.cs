@@ -490,7 +490,7 @@ namespace Game.Tests
         [Fact]
         public void FromFloor40EachOfTheThreeTrapsComesAThirdOfTheTime()
         {
-            var 全局 = World.Battle("玩法模式=无尽试炼", "玩法模式细分=无尽单人");
+            var 全局 = Battle("玩法模式=无尽试炼", "玩法模式细分=无尽单人");
             存档读档脚本.存档实例玩法.无尽试炼当前层 = 40;
             全局.敌方角色实例.GetComponent<人机控制脚本>().是否启用人机 = false;
             // one fixed step of 35 s: the trap timer is due at every call
@@ -500,7 +500,7 @@ namespace Game.Tests
             int 风 = 0, 圣光 = 0, 水 = 0;
             for (int i = 0; i < 450; i++)
             {
-                试炼事件.Invoke(战斗通用事件.Instance, null);
+                试炼事件.Invoke(事件, null);
                 string 字幕 = 显示UI脚本.Instance.字幕显示文本.text;
                 if (字幕 == "风杀陷阱出现！") 风++;
                 else if (字幕 == "圣光陷阱出现！") 圣光++;
@@ -513,9 +513,9 @@ namespace Game.Tests
         [Fact]
         public void In2PlayerWarTheSecond八神ShowsItsChargeIconOnItsControllersPanel()
         {
-            var 全局 = World.Battle("玩法模式=忍界大战", "忍战关卡选择=白绝战场", "忍战是否双人挑战=1", "敌方阵容=1,0,2,3,4,5,3,4,5");
+            var 全局 = Battle("玩法模式=忍界大战", "忍战关卡选择=白绝战场", "忍战是否双人挑战=1", "敌方阵容=1,0,2,3,4,5,3,4,5");
             Host.RealTime = true;
-            Assert.True(Host.RunUntil(() => 战斗通用事件.Instance.是否战斗状态, 5f));
+            Assert.True(Host.RunUntil(() => 事件.是否战斗状态, 5f));
             Host.RealTime = false;
             Host.Run(0.2f);
             var 八神 = (八神庵)全局.敌方角色实例;
